@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class cloud : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+        if (Global.instance.isTXOpen == false)
+        {
+            Destroy(this);
+        }
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
