@@ -124,50 +124,50 @@ public class getbjfloat : MonoBehaviour
         if (blvar.oddsfish7_0_5!=0f)
         {
             
-            blvar.oddsfish7_0_5+= yushibuffvar.YuerDaoJu.liyu;
+            blvar.oddsfish7_0_5+= (float)yushibuffvar.YuerDaoJu.liyu;
             
         }
         
         if (blvar.oddsfish3_0_5!=0f)
         {
             
-            blvar.oddsfish3_0_5+= yushibuffvar.YuerDaoJu.caoyu;
+            blvar.oddsfish3_0_5+= (float)yushibuffvar.YuerDaoJu.caoyu;
             
         }
         if (blvar.oddsfish4_0_5!=0f)
         {
             
-            blvar.oddsfish4_0_5+= yushibuffvar.YuerDaoJu.heiyu;
+            blvar.oddsfish4_0_5+= (float)yushibuffvar.YuerDaoJu.heiyu;
             
         }
         if (blvar.oddsfish5_0_5!=0f)
         {
             
-            blvar.oddsfish5_0_5+= yushibuffvar.YuerDaoJu.lianyu;
+            blvar.oddsfish5_0_5+= (float)yushibuffvar.YuerDaoJu.lianyu;
             
         }
         if (blvar.oddsfish6_0_5!=0f)
         {
             
-            blvar.oddsfish6_0_5+= yushibuffvar.YuerDaoJu.yongyu;
+            blvar.oddsfish6_0_5+= (float)yushibuffvar.YuerDaoJu.yongyu;
             
         }
         if (blvar.oddsfish8_0_5!=0f)
         {
             
-            blvar.oddsfish8_0_5+= yushibuffvar.YuerDaoJu.luoshiqing;
+            blvar.oddsfish8_0_5+= (float)yushibuffvar.YuerDaoJu.luoshiqing;
             
         }
         if (blvar.oddsfish27_0_7!=0f)
         {
             
-            blvar.oddsfish27_0_7+= yushibuffvar.YuerDaoJu.damahayu;
+            blvar.oddsfish27_0_7+= (float)yushibuffvar.YuerDaoJu.damahayu;
             
         }
         if (blvar.oddsfish51_0_7!=0f)
         {
             
-            blvar.oddsfish51_0_7+= yushibuffvar.YuerDaoJu.hualu;
+            blvar.oddsfish51_0_7+= (float)yushibuffvar.YuerDaoJu.hualu;
             
         }
 

@@ -1,0 +1,74 @@
+/*
+ * The host: does what the Unity player would do and no more. It starts the stand-in engine, which
+ * loads scene 0 through the game's start, runs frames, and reads typed commands from standard input,
+ * one a line, that stand for taps and for the PlayMaker graphs' calls:
+ *   OBJECT METHOD [ARG]   send METHOD to the object named OBJECT (ARG: int, float, string, or the
+ *                         name of a GameObject where the method takes one)
+ *   wait SECONDS          run frames for that long
+ *   text NAME             print the Text of the object named NAME
+ *   quit                  end
+ */
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+static class Program
+{
+	static int Main()
+	{
+		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		Console.OutputEncoding = System.Text.Encoding.UTF8;
+		Engine.Boot();
+		Engine.RunFor(0.5f);
+		string line;
+		while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
+		{
+			line = line.Trim();
+			if (line.Length == 0 || line.StartsWith("#")) continue;
+			Console.WriteLine("> " + line);
+			if (line == "quit") break;
+			if (line.StartsWith("wait ")) { Engine.RunFor(float.Parse(line.Substring(5), CultureInfo.InvariantCulture)); continue; }
+			if (line.StartsWith("text "))
+			{
+				var go = GameObject.Find(line.Substring(5));
+				Console.WriteLine(go == null ? "(no such object)" : go.GetComponent<Text>().text);
+				continue;
+			}
+			Send(line.Split(' '));
+			Engine.Frame();
+		}
+		Console.WriteLine("quit");
+		return 0;
+	}
+
+	// Object names may hold spaces ("yu obj"): take the longest name that is an object with that method.
+	static void Send(string[] words)
+	{
+		for (int k = words.Length - 1; k >= 1; k--)
+		{
+			string objectName = string.Join(" ", words.Take(k)), method = words[k];
+			string arg = k + 1 < words.Length ? string.Join(" ", words.Skip(k + 1)) : null;
+			var go = GameObject.Find(objectName);
+			if (go == null) continue;
+			MethodInfo m = null;
+			foreach (var c in go.GetComponents<MonoBehaviour>())
+			{
+				m = c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+					.FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
+				if (m != null) break;
+			}
+			if (m == null) continue;
+			if (arg == null) { go.SendMessage(method); return; }
+			var type = m.GetParameters()[0].ParameterType;
+			object value = type == typeof(int) ? int.Parse(arg) : type == typeof(float) ? float.Parse(arg, CultureInfo.InvariantCulture)
+				: type == typeof(GameObject) ? GameObject.Find(arg) : (object)arg;
+			go.SendMessage(method, value);
+			return;
+		}
+		Console.WriteLine("(no object has that method: " + string.Join(" ", words) + ")");
+	}
+}
