@@ -3,7 +3,9 @@
  * loads scene 0 through the game's start, runs frames, and reads typed commands from standard input,
  * one a line, that stand for taps and for the PlayMaker graphs' calls:
  *   OBJECT METHOD [ARG]   send METHOD to the object named OBJECT (ARG: int, float, string, or the
- *                         name of a GameObject where the method takes one)
+ *                         name of a GameObject where the method takes one). What the graphs and
+ *                         taps did to engine objects: `OBJECT SetActive true|false` (inactive ones
+ *                         too), `OBJECT click` (a Button's onClick, or a Toggle flipped)
  *   wait SECONDS          run frames for that long
  *   text NAME             print the Text of the object named NAME
  *   quit                  end
@@ -52,8 +54,15 @@ static class Program
 		{
 			string objectName = string.Join(" ", words.Take(k)), method = words[k];
 			string arg = k + 1 < words.Length ? string.Join(" ", words.Skip(k + 1)) : null;
-			var go = GameObject.Find(objectName);
+			var go = GameObject.Find(objectName) ?? Engine.FindAny(objectName);
 			if (go == null) continue;
+			if (method == "SetActive" && arg != null) { go.SetActive(bool.Parse(arg)); return; }
+			if (method == "click" && arg == null && (go.GetComponents<Button>().Length > 0 || go.GetComponents<Toggle>().Length > 0))
+			{
+				if (go.GetComponents<Toggle>().Length > 0) go.GetComponent<Toggle>().isOn = !go.GetComponent<Toggle>().isOn;
+				else go.GetComponent<Button>().onClick.Invoke();
+				return;
+			}
 			MethodInfo m = null;
 			foreach (var c in go.GetComponents<MonoBehaviour>())
 			{
@@ -65,7 +74,7 @@ static class Program
 			if (arg == null) { go.SendMessage(method); return; }
 			var type = m.GetParameters()[0].ParameterType;
 			object value = type == typeof(int) ? int.Parse(arg) : type == typeof(float) ? float.Parse(arg, CultureInfo.InvariantCulture)
-				: type == typeof(GameObject) ? GameObject.Find(arg) : (object)arg;
+				: type == typeof(GameObject) ? GameObject.Find(arg) ?? Engine.FindAny(arg) : (object)arg;
 			go.SendMessage(method, value);
 			return;
 		}

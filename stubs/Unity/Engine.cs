@@ -53,7 +53,8 @@ namespace UnityEngine
 		{
 			var hooks = new List<MethodInfo>();
 			try { Assembly.Load("Game"); } catch (Exception) { }
-			foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
+			string me = typeof(Engine).Assembly.GetName().Name;
+			foreach (var asm in AppDomain.CurrentDomain.GetAssemblies().Where(a => a.GetReferencedAssemblies().Any(n => n.Name == me)))
 			{
 				Type[] types;
 				try { types = asm.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
@@ -77,6 +78,10 @@ namespace UnityEngine
 		}
 
 		public static void Post(Action a) { posted.Add(a); }
+
+		/// <summary>For the host and tests, standing in for the graphs' references: an object of that name, inactive ones too.</summary>
+		public static GameObject FindAny(string name) =>
+			roots.ToList().Where(r => r.name != "prefabs").SelectMany(r => r.Tree()).FirstOrDefault(g => g.name == name);
 
 		public static void RunFor(float seconds)
 		{
