@@ -132,7 +132,7 @@ namespace UnityEngine
 			for (var t = c.GetType(); t != null && t.Assembly != typeof(Component).Assembly; t = t.BaseType)
 				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if ((!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) || f.IsNotSerialized || f.GetValue(c) != null) continue;
+					if ((!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) || (f.Attributes & FieldAttributes.NotSerialized) != 0 || f.GetValue(c) != null) continue;
 					if (f.FieldType == typeof(string)) f.SetValue(c, "");
 					else if (f.FieldType.IsArray) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
 					else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(f.FieldType));
@@ -226,7 +226,7 @@ namespace UnityEngine
 				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (!engineType && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
-					if (f.IsNotSerialized) continue;
+					if ((f.Attributes & FieldAttributes.NotSerialized) != 0) continue;
 					f.SetValue(dst, Remap(f.GetValue(src), map));
 				}
 			if (src is Behaviour b) ((Behaviour)dst).enabledValue = b.enabledValue;
