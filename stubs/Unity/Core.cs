@@ -96,7 +96,7 @@ namespace UnityEngine
 	public class Texture2D : Texture { }
 	public class Sprite : Object { }
 	public class AudioClip : Object { }
-	public class Material : Object { public Texture mainTexture; public Color color = Color.white; }
+	public class Material : Object { public Texture mainTexture; }
 
 	public static class Resources
 	{
@@ -147,7 +147,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public override string ToString() => $"({x}, {y}, {z})";
 	}
 
 	public struct Quaternion
@@ -163,7 +162,6 @@ namespace UnityEngine
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 		public static Color red => new Color(1, 0, 0);
 		public static Color white => new Color(1, 1, 1);
-		public static Color black => new Color(0, 0, 0);
 		public static bool operator ==(Color x, Color y) => x.r == y.r && x.g == y.g && x.b == y.b && x.a == y.a;
 		public static bool operator !=(Color x, Color y) => !(x == y);
 		public override bool Equals(object o) => o is Color c && c == this;
@@ -173,7 +171,6 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public Material material = new Material();
-		public bool enabled = true;
 	}
 	public class SpriteRenderer : Renderer
 	{
@@ -183,10 +180,8 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
 		public AudioClip lastPlayed;
 		public void PlayOneShot(AudioClip c) { lastPlayed = c; Debug.Log("Sound: " + c?.name); }
-		public void Play() => PlayOneShot(clip);
 	}
 
 	public struct AnimatorStateInfo { }

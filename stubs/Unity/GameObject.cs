@@ -264,7 +264,6 @@ namespace UnityEngine
 		internal Transform parentValue;
 		internal readonly List<Transform> children = new List<Transform>();
 		public Vector3 position;
-		public Vector3 localPosition;
 		public Vector3 localScale = new Vector3(1, 1, 1);
 		public Quaternion rotation = Quaternion.identity;
 

@@ -92,14 +92,8 @@ namespace UnityEngine.UI
 
 	public class Slider : Selectable
 	{
-		public float minValue;
-		public float maxValue = 1;
 		public float value;
 	}
 
-	public class Scrollbar : Selectable
-	{
-		public float value;
-		public float size;
-	}
+	public class Scrollbar : Selectable { }
 }
