@@ -212,6 +212,7 @@ public class GameStart
 		payOld.blvar = game;
 		payOld.bmob_convar = bmob;
 		payOld.yushibuffvar = buff;
+		payOld.vip = new int[7];
 		pay.blvar = game;
 		pay.bmob_convar = bmob;
 		pay.yushibuffvar = buff;
