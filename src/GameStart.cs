@@ -110,8 +110,7 @@ public class GameStart
 		top_tanchu.AddComponent<PlayMakerFSM>();
 		Obj("exp", top_tanchu);
 		GameObject shopbutton = Obj("shopbutton", top_tanchu);
-		shopbutton.AddComponent<Button>();
-		shopbutton.AddComponent<ButtonClickGlobal>();
+		shopbutton.AddComponent<Button>().onClick.AddListener(shopbutton.AddComponent<ButtonClickGlobal>().OnButtonClick);
 		Obj("topHeiKeng_pos");
 		Obj("jiacheng").AddComponent<PlayMakerFSM>();
 		Obj("player").AddComponent<SpriteRenderer>();
