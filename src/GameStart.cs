@@ -110,8 +110,7 @@ public class GameStart
 		top_tanchu.AddComponent<PlayMakerFSM>();
 		Obj("exp", top_tanchu);
 		GameObject shopbutton = Obj("shopbutton", top_tanchu);
-		shopbutton.AddComponent<Button>();
-		shopbutton.AddComponent<ButtonClickGlobal>();
+		shopbutton.AddComponent<Button>().onClick.AddListener(shopbutton.AddComponent<ButtonClickGlobal>().OnButtonClick);
 		Obj("topHeiKeng_pos");
 		Obj("jiacheng").AddComponent<PlayMakerFSM>();
 		Obj("player").AddComponent<SpriteRenderer>();
@@ -212,6 +211,7 @@ public class GameStart
 		payOld.blvar = game;
 		payOld.bmob_convar = bmob;
 		payOld.yushibuffvar = buff;
+		payOld.vip = new int[7];
 		pay.blvar = game;
 		pay.bmob_convar = bmob;
 		pay.yushibuffvar = buff;
