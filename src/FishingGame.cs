@@ -1736,12 +1736,12 @@ public class FishingGame : MonoBehaviour
 			if (PlayerPrefs.GetInt("shopGoods19_IsSelect") == 1) { var_BaoJiScope_float = 0.035f; }
 			if (PlayerPrefs.GetInt("shopGoods21_IsSelect") == 1) { var_BaoJiScope_float = 0.04f; }
 
-			if ((var_WinFishWeight_int < 300) && (yushibuffvar.shopbuff.GanBuff == 0.35)) { miaosha += 100; return; }
-			if ((var_WinFishWeight_int < 600) && ((yushibuffvar.shopbuff.GanBuff == 0.35) && (UnityEngine.Random.Range(1, 11) == 1))) { miaosha += 100; return; }
+			if ((var_WinFishWeight_int < 300) && (yushibuffvar.shopbuff.GanBuff == 0.35f)) { miaosha += 100; return; }
+			if ((var_WinFishWeight_int < 600) && ((yushibuffvar.shopbuff.GanBuff == 0.35f) && (UnityEngine.Random.Range(1, 11) == 1))) { miaosha += 100; return; }
 			if ((var_WinFishWeight_int < 500) && (yushibuffvar.shopbuff.GanBuff == 0.43f)) { miaosha += 100; return; }
-			if ((var_WinFishWeight_int < 1000) && ((yushibuffvar.shopbuff.GanBuff == 0.43) && (UnityEngine.Random.Range(1, 3) == 1))) { miaosha += 100; return; }
-			if ((var_WinFishWeight_int < 700) && (yushibuffvar.shopbuff.GanBuff == 0.49)) { miaosha += 100; return; }
-			if ((var_WinFishWeight_int < 1400) && ((yushibuffvar.shopbuff.GanBuff == 0.49) && (UnityEngine.Random.Range(1, 3) == 1))) { miaosha += 100; return; }
+			if ((var_WinFishWeight_int < 1000) && ((yushibuffvar.shopbuff.GanBuff == 0.43f) && (UnityEngine.Random.Range(1, 3) == 1))) { miaosha += 100; return; }
+			if ((var_WinFishWeight_int < 700) && (yushibuffvar.shopbuff.GanBuff == 0.49f)) { miaosha += 100; return; }
+			if ((var_WinFishWeight_int < 1400) && ((yushibuffvar.shopbuff.GanBuff == 0.49f) && (UnityEngine.Random.Range(1, 3) == 1))) { miaosha += 100; return; }
 			if ((var_WinFishWeight_int < 1000) && (yushibuffvar.shopbuff.GanBuff >= 0.55)) { miaosha += 100; return; }
 			if ((var_WinFishWeight_int < 2000) && ((yushibuffvar.shopbuff.GanBuff >= 0.55) && (UnityEngine.Random.Range(1, 3) == 1))) { miaosha += 100; return; }
 			if ((yushibuffvar.shopGoods6.IsSelect == 1) && (nowfishname == "鲫鱼") && (UnityEngine.Random.Range(1, 10) > 7)) { Debug.Log("鲫鱼秒杀成功  碳素竿shopGoods6IsSelect:" + yushibuffvar.shopGoods6.IsSelect + "鲫鱼:" + nowfishname); miaosha += 100; return; }
@@ -1795,9 +1795,9 @@ public class FishingGame : MonoBehaviour
 			Debug.Log("fishInitIsNum!=0");
 			//鱼数量的计算
 			int fishcount;
-			fishcount = PlayerPrefs.GetInt("fish[" + var_fishnum_int.ToString() + "].Count");
+			fishcount = PlayerPrefs.GetInt("fish[" + fishInitIsNum.ToString() + "].Count");
 			fishcount++;
-			PlayerPrefs.SetInt("fish[" + var_fishnum_int.ToString() + "].Count", fishcount);
+			PlayerPrefs.SetInt("fish[" + fishInitIsNum.ToString() + "].Count", fishcount);
 			PlayerPrefs.Save();
 		}
 

@@ -106,6 +106,7 @@ public class PiaoAnimaEvent : MonoBehaviour {
         {
             Dengvar.DengSwitch(0, "灯亮时，按住竿！橙条满时松手", "");
         }
+		waiting = 0;
 		Yuer3waiting = 0;//pt
 
 
@@ -113,14 +114,14 @@ public class PiaoAnimaEvent : MonoBehaviour {
         // selected.
         Yuer3waiting = yushibuffvar.YuerDaoJu.waiting;
 		// The delays are in seconds. For example, with shopGoods3 selected, YuerDaoJu.waiting at
-		// 2, and shopGoods2 selected at level 120, waiting grows by 5.
+		// 2, and shopGoods2 selected at level 120, waiting is 5.
 		if (yushibuffvar.shopGoods3.IsSelect == 1) {
 			waiting = waiting + Yuer3waiting;
 		}
 		if (yushibuffvar.shopGoods2.IsSelect == 1 && GamesManager.Instance.NowLevel>=120) {
 			waiting = waiting + 3;
 		}
-		if (yushibuffvar.shopGoods15.IsSelect == 15 && GamesManager.Instance.NowLevel>=120) {
+		if (yushibuffvar.shopGoods15.IsSelect == 1 && GamesManager.Instance.NowLevel>=120) {
 			waiting = waiting + 7;
 		}
 		Debug.Log ("落漂到底。。。 waiting：" + waiting);
