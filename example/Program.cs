@@ -5,7 +5,7 @@
  *   OBJECT METHOD [ARG]   send METHOD to the object named OBJECT (ARG: int, float, string, or the
  *                         name of a GameObject where the method takes one). What the graphs and
  *                         taps did to engine objects: `OBJECT SetActive true|false` (inactive ones
- *                         too), `OBJECT click` (a Button's onClick, or a Toggle flipped)
+ *                         too), `OBJECT click` (an interactable Button's onClick, or a Toggle flipped)
  *   wait SECONDS          run frames for that long
  *   text NAME             print the Text of the object named NAME
  *   quit                  end
@@ -60,7 +60,7 @@ static class Program
 			if (method == "click" && arg == null && (go.GetComponents<Button>().Length > 0 || go.GetComponents<Toggle>().Length > 0))
 			{
 				if (go.GetComponents<Toggle>().Length > 0) go.GetComponent<Toggle>().isOn = !go.GetComponent<Toggle>().isOn;
-				else go.GetComponent<Button>().onClick.Invoke();
+				else if (go.GetComponent<Button>().interactable) go.GetComponent<Button>().onClick.Invoke();
 				return;
 			}
 			MethodInfo m = null;

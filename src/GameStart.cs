@@ -136,9 +136,9 @@ public class GameStart
 		OverMaxDhk overMaxDhk = overMax.AddComponent<OverMaxDhk>();
 		Obj("OverMaxDhkxxk", overMax);
 		GameObject llt = Obj("llt_max_dhk", overMax, false);
-		Obj("OverMaxDhkPanel", llt).AddComponent<Button>();
+		Obj("OverMaxDhkPanel", llt).AddComponent<Button>().onClick.AddListener(overMaxDhk.OverMaxDhkPanelClick);
 		Texts(llt, "OverMaxDhkText", "OverMaxDhkText1", "OverMaxDhkText2", "OverMaxDhkText3");
-		Obj("Button", llt);
+		Obj("Button", llt).AddComponent<Button>().onClick.AddListener(overMaxDhk.YesButtonClick);
 
 		// The rod, the float and the fish.
 		GameObject gan = Obj("gan");
@@ -148,6 +148,8 @@ public class GameStart
 		FishingRod rod = gan.AddComponent<FishingRod>();
 		rod.Dengvar = deng;
 		rod.PopupBox = Obj("PopupBox");
+		rod.PopupBox.AddComponent<PopupBox>();
+		Obj("popxxk", rod.PopupBox, false);
 		// Each rod's textures bear the names of the default ones ("shugan", "paogan Atlas_AtlasTexture0"…).
 		foreach (System.Reflection.FieldInfo f in typeof(FishingRod).GetFields())
 			if (f.FieldType == typeof(Texture)) f.SetValue(rod, Tex(f.Name.Substring(0, f.Name.LastIndexOf('_')).Replace("_Atlas_", " Atlas_")));
