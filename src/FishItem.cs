@@ -322,14 +322,14 @@ public class FishItem : MonoBehaviour
     {
         Debug.Log("进入FishItem,FishSaveAll()子程");
         shuiChiData = null;
-        for (int i = 1; i < 70; i++)
+        for (int i = 1; i < 71; i++)
         {
             PlayerPrefs.SetInt("fish[" + i + "].Count", fish[i].Count);
             PlayerPrefs.SetInt("fish[" + i + "].StoreCount", fish[i].StoreCount);
             PlayerPrefs.SetInt("fish[" + i + "].MaxMinute", fish[i].MaxMinute);
             PlayerPrefs.SetString("fish[" + i + "].StoreStartDate", fish[i].StoreStartDate.ToString("yyyy-MM-dd HH:mm:ss"));
 
-            PlayerPrefs.SetInt("fish[" + i + "].Maxweight", fish[i].MaxWeight);
+            PlayerPrefs.SetInt("fish[" + i + "].MaxWeight", fish[i].MaxWeight);
             PlayerPrefs.SetString("fish[" + i + "].MaxWeightDate", fish[i].MaxWeightDate.ToString("yyyy-MM-dd HH:mm:ss"));
 
             shuiChiData += i + "|" + fish[i].Count + "|" + fish[i].StoreCount + "|" + fish[i].MaxMinute + "|" + fish[i].StoreStartDate.ToString("yyyy-MM-dd HH:mm:ss") + "|" + fish[i].MaxWeight + "|" + fish[i].MaxWeightDate.ToString("yyyy-MM-dd HH:mm:ss") + '\n';
@@ -349,7 +349,7 @@ public class FishItem : MonoBehaviour
 
         shuiChiData = PlayerPrefs.GetString("shuiChiData");
         //1|0|0|60|2014 -10 - 18 14:43:34[换行]2|0|0|60|2014 - 10 -18 14:43:34[换行]3|0|0|60|2014 - 10 - 18 14:43:34[换行]
-        for (int i = 1; i < 70; i++)
+        for (int i = 1; i < 71; i++)
         {
             fish[i].Count = PlayerPrefs.GetInt("fish[" + i + "].Count");
             fish[i].StoreCount = PlayerPrefs.GetInt("fish[" + i + "].StoreCount");
@@ -536,6 +536,7 @@ public class FishItem : MonoBehaviour
         if (shuichiChilds == 0)
         {
             blvar.open_xxk_piao2("资料载入出错，请检查网络，并重新打开水池");
+            return;
         }
         //检查，防作弊功能
         if (!bmob_convar.isNetAndLoginGood())
