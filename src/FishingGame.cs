@@ -1295,7 +1295,7 @@ public class FishingGame : MonoBehaviour
 		firstTime = PlayerPrefs.GetInt("firstTime");
 		vipAllBuyMoney = PlayerPrefs.GetInt("vipAllBuyMoney");
 		vipinfo = PlayerPrefs.GetString("vipinfo");
-		goldBuyTiliNum = PlayerPrefs.GetInt("goldBuyTiliNum");
+		goldBuyTiliNum = PlayerPrefs.GetInt("goldBuyTiliNum", 1);
 		if (var_NowMapMoneyNum == 0)//防止加载变量时，全军覆没
 		{
 			var_NowMapMoneyNum = 1;
