@@ -114,8 +114,8 @@ public class FishItem : MonoBehaviour
         {
             fish[i] = new FishInfo();
         }
-        SetTextShuiChiMaxCount();
         FishLoadAll(); //读取
+        SetTextShuiChiMaxCount();
         //创建水池子物体
         for (int i = 1; i < 71; i++)
         {

@@ -133,6 +133,7 @@ public class TankTests : GameTest
 		Assert.Equal("出售成功！", Toast());
 		Assert.Equal(0, PlayerPrefs.GetInt("fish[14].StoreCount"));
 		Assert.Equal("未放养", Item(14, "Slider/Text"));
+		Assert.Equal("总容量0/15", TextOf("TextShuiChiMaxCount"));
 		Assert.False(Engine.FindAny("chuichimessagebox").activeSelf);
 	}
 
@@ -197,7 +198,7 @@ public class TankTests : GameTest
 		int weight = Game.var_WinFishWeight_int;
 		Stock("fish_1_1");
 		Restart();
-		Assert.Equal(2, Tank.NowAllStoreCount);
+		Assert.Equal("总容量2/15", TextOf("TextShuiChiMaxCount"));
 		Assert.Equal("1/3", Item(70, "Button/Text (1)"));
 		Assert.Equal(weight, PlayerPrefs.GetInt("fish[70].MaxWeight"));
 		Inspect(70);
