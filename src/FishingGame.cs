@@ -1042,7 +1042,7 @@ public class FishingGame : MonoBehaviour
 		}
 		if (var_sc_yunum[num] == 10)
 		{
-			var_NowFishAllSell_int = ShopFishPrices[num] * var_sc_yunum[num] * (int)var_scyubeilv_double;//应该加这么多钱
+			var_NowFishAllSell_int = (int)(ShopFishPrices[num] * var_sc_yunum[num] * var_scyubeilv_double);//应该加这么多钱
 			GameObject.Find("sc").GetComponent<PlayMakerFSM>().Fsm.Event("tanchu oknotdhk");
 			GameObject.Find("OkNotText").GetComponent<Text>().text = "满10条，享受倍率，当前一共可售" + (var_NowFishAllSell_int).ToString() + "金币，确认出售吗？";
 			var_addgoldint = var_NowFishAllSell_int;

@@ -169,7 +169,7 @@ public class DailyTests : GameTest
 		Assert.Equal(240, Game.var_addgoldint);
 		Send("bj1", "scload");
 		Send("bj1", "scbutton", 7);
-		Assert.Equal("满10条，享受倍率，当前一共可售2100金币，确认出售吗？", TextOf("OkNotText"));
+		Assert.Equal("满10条，享受倍率，当前一共可售2520金币，确认出售吗？", TextOf("OkNotText"));
 		Send("bj1", "mallsell");
 		Assert.Equal(0, Game.var_sc_yunum[7]);
 		Send("bj1", "scbutton", 7);
