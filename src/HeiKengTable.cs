@@ -75,6 +75,8 @@ public class HeiKengTable : MonoBehaviour
 
         PlayerPrefs.SetInt("HeiKengTables" + num + "_is50Update", HeiKengTables[num].is50Update);
 
+        PlayerPrefs.SetFloat("HeiKengTables" + num + "_timeSpend", timeSpend);
+
         PlayerPrefs.Save();
     }
 
@@ -171,6 +173,7 @@ public class HeiKengTable : MonoBehaviour
         Debug.Log("条:" + HeiKengTables[num].fishNum + "重：" + HeiKengTables[num].fish50Weight);
         if (HeiKengTables[num].fishNum == 50 && bmob_convar.isNetAndLoginGood())
         {
+            save();
             bmob_convar.UpDateHeiKengTable(num);//50尾分数组上传操作，用这个
 
             blvar.open_ok_dhk("坑冠赛数据上传成功，请明天在排行榜查看。\n50尾用时：" + hour + "时" + minute + "分钟" + second + "秒");
