@@ -23,6 +23,7 @@ public abstract class GameTest : IDisposable
 	protected void Fresh()
 	{
 		Engine.Reset();
+		cn.bmob.io.BmobUser.LogOut();
 		GamesManager.Instance = new GamesManager();
 		Global.instance = new Global();
 		Application.stubReachable = true;
