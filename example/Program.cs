@@ -8,6 +8,7 @@
  *                         too), `OBJECT click` (a Button's onClick, or a Toggle flipped)
  *   wait SECONDS          run frames for that long
  *   text NAME             print the Text of the object named NAME
+ *   type NAME [TEXT]      the keyboard: TEXT typed into the input field that shows in the Text named NAME
  *   quit                  end
  */
 using System;
@@ -38,6 +39,13 @@ static class Program
 			{
 				var go = GameObject.Find(line.Substring(5));
 				Console.WriteLine(go == null ? "(no such object)" : go.GetComponent<Text>().text);
+				continue;
+			}
+			if (line.StartsWith("type "))
+			{
+				string[] w = line.Substring(5).Split(new[] { ' ' }, 2);
+				var go = GameObject.Find(w[0]) ?? Engine.FindAny(w[0]);
+				if (go == null) Console.WriteLine("(no such object)"); else go.GetComponent<Text>().text = w.Length > 1 ? w[1] : "";
 				continue;
 			}
 			Send(line.Split(' '));

@@ -62,7 +62,7 @@ public class GameStart
 		Obj("Panel_loading", canvas, false);
 		Obj("LoadingPanelBG", canvas, false);
 		Obj("top_pos", canvas, false);
-		Obj("dhk_oknot_Version", canvas, false);
+		Obj("oknotcloseButton", Obj("dhk_oknot_Version", canvas, false));
 		GameObject gonggao = Obj("gonggao", canvas, false);
 		Texts(gonggao, "GongGaoTitleText", "GongGaoContentText");
 		GameObject iconInfo = Obj("dhk_shopIconInfo", canvas, false);
@@ -86,6 +86,7 @@ public class GameStart
 		Texts(good, "Text_logingoodzt", "Text_logingoodname", "Text_logingoodwight", "Text_logingoodlevel", "Text_logingoodgold",
 			"Text_logingooddiamond", "Text_logingoodtili", "Text_logingoodfishnum", "Text_logingoodmail", "TextVersion");
 		Obj("QZGXButton", good, false).AddComponent<Button>();
+		foreach (string n in new[] { "loginbutton", "btn_reg", "logoutbutton" }) Obj(n, good);
 		Texts(Obj("login", login), "Text_login_user", "Text_login_password");
 		Texts(Obj("Signup", login), "Text_signup_user", "Text_signup_password", "Text_signup_email");
 		Texts(Obj("ResetPassword", login), "Text_ResetPassword_email");
@@ -226,6 +227,7 @@ public class GameStart
 		Obj("Panel_top_parent3", panelTop);
 		bmob.Panel_topPerfab = panelTop;
 		bmob.ButtonTopPperfab = Obj("ButtonTop", prefabs);
+		Texts(bmob.ButtonTopPperfab, "TextTopData1", "TextTopData2", "TextTopData3", "TextTopData4");
 		GameObject topRow = Obj("HeiKengTopButton", prefabs);
 		topRow.AddComponent<Button>();
 		topRow.AddComponent<HeiKengUserButton>();

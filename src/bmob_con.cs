@@ -906,7 +906,7 @@ public class bmob_con : MonoBehaviour
 		BmobGameObject game = new BmobGameObject();
 
 
-		if (PlayerPrefs.HasKey(objectid_local))
+		if (PlayerPrefs.HasKey("objectid_local"))
 		{
 			Debug.Log("objectid_local不为空，说明本地数据已经上传过，用过了！@" + objectid_local);
 		}
