@@ -2332,6 +2332,7 @@ public class FishingGame : MonoBehaviour
 	}
 	public void ShowShop()
 	{
+		GameObject.Find("OverMaxDhk").GetComponent<OverMaxDhk>().ShowShop();
 	}
 
 

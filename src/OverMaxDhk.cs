@@ -201,5 +201,6 @@ public class OverMaxDhk : MonoBehaviour {
 	//商店
 
 	public void ShowShop(){
+		Instantiate(shopprefab).transform.SetParent(GameObject.Find("shop_pos").transform, false);
 	}
 }
