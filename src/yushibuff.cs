@@ -1691,7 +1691,7 @@ public class yushibuff : MonoBehaviour {
 				YuerDaoJu.liyu+=ItemTable[ID].liyu;
 				YuerDaoJu.caoyu+=ItemTable[ID].caoyu;
 				YuerDaoJu.lianyu+=ItemTable[ID].lianyu;
-				YuerDaoJu.luoshiqing+=ItemTable[ID].lianyu;
+				YuerDaoJu.luoshiqing+=ItemTable[ID].luoshiqing;
 				YuerDaoJu.heiyu+=ItemTable[ID].heiyu;
 				YuerDaoJu.damahayu+=ItemTable[ID].damahayu;
 				YuerDaoJu.hualu+=ItemTable[ID].hualu;
@@ -1717,7 +1717,7 @@ public class yushibuff : MonoBehaviour {
 				YuerDaoJu.liyu+=ItemTable[ID].liyu;
 				YuerDaoJu.caoyu+=ItemTable[ID].caoyu;
 				YuerDaoJu.lianyu+=ItemTable[ID].lianyu;
-				YuerDaoJu.luoshiqing+=ItemTable[ID].lianyu;
+				YuerDaoJu.luoshiqing+=ItemTable[ID].luoshiqing;
 				YuerDaoJu.heiyu+=ItemTable[ID].heiyu;
 				YuerDaoJu.damahayu+=ItemTable[ID].damahayu;
 				YuerDaoJu.hualu+=ItemTable[ID].hualu;
@@ -1743,7 +1743,7 @@ public class yushibuff : MonoBehaviour {
 				YuerDaoJu.liyu+=ItemTable[ID].liyu;
 				YuerDaoJu.caoyu+=ItemTable[ID].caoyu;
 				YuerDaoJu.lianyu+=ItemTable[ID].lianyu;
-				YuerDaoJu.luoshiqing+=ItemTable[ID].lianyu;
+				YuerDaoJu.luoshiqing+=ItemTable[ID].luoshiqing;
 				YuerDaoJu.heiyu+=ItemTable[ID].heiyu;
 				YuerDaoJu.damahayu+=ItemTable[ID].damahayu;
 				YuerDaoJu.hualu+=ItemTable[ID].hualu;
@@ -1806,7 +1806,7 @@ public class yushibuff : MonoBehaviour {
 				YuerDaoJu.liyu-=ItemTable[ID].liyu;
 				YuerDaoJu.caoyu-=ItemTable[ID].caoyu;
 				YuerDaoJu.lianyu-=ItemTable[ID].lianyu;
-				YuerDaoJu.luoshiqing-=ItemTable[ID].lianyu;
+				YuerDaoJu.luoshiqing-=ItemTable[ID].luoshiqing;
 				YuerDaoJu.heiyu-=ItemTable[ID].heiyu;
 				YuerDaoJu.damahayu-=ItemTable[ID].damahayu;
 				YuerDaoJu.hualu-=ItemTable[ID].hualu;
@@ -1837,7 +1837,7 @@ public class yushibuff : MonoBehaviour {
 				YuerDaoJu.liyu-=ItemTable[ID].liyu;
 				YuerDaoJu.caoyu-=ItemTable[ID].caoyu;
 				YuerDaoJu.lianyu-=ItemTable[ID].lianyu;
-				YuerDaoJu.luoshiqing-=ItemTable[ID].lianyu;
+				YuerDaoJu.luoshiqing-=ItemTable[ID].luoshiqing;
 				YuerDaoJu.heiyu-=ItemTable[ID].heiyu;
 				YuerDaoJu.damahayu-=ItemTable[ID].damahayu;
 				YuerDaoJu.hualu-=ItemTable[ID].hualu;
@@ -1869,7 +1869,7 @@ public class yushibuff : MonoBehaviour {
 				YuerDaoJu.liyu-=ItemTable[ID].liyu;
 				YuerDaoJu.caoyu-=ItemTable[ID].caoyu;
 				YuerDaoJu.lianyu-=ItemTable[ID].lianyu;
-				YuerDaoJu.luoshiqing-=ItemTable[ID].lianyu;
+				YuerDaoJu.luoshiqing-=ItemTable[ID].luoshiqing;
 				YuerDaoJu.heiyu-=ItemTable[ID].heiyu;
 				YuerDaoJu.damahayu-=ItemTable[ID].damahayu;
 				YuerDaoJu.hualu-=ItemTable[ID].hualu;
@@ -1978,7 +1978,7 @@ public class yushibuff : MonoBehaviour {
 	}
 	public void YuerIconButtonClick(int ID){
 		Debug.Log("从yuerlist传递过来的ID,实为limit="+ID);
-		YuerDaoJu=ItemTable[ID];
+		DaoJuInfo YuerDaoJu=ItemTable[ID];
 		Debug.Log("YuerDaoJu.info"+YuerDaoJu.info);
 		GameObject Canvas = GameObject.Find("Canvas");
 		Canvas.transform.Find("dhk_shopIconInfo").gameObject.SetActive(true);
