@@ -29,13 +29,6 @@ public class GameStart
 		return go;
 	}
 
-	static GameObject Path(GameObject parent, string path, bool active = true)
-	{
-		GameObject go = parent.transform.Find(path).gameObject;
-		go.SetActive(active);
-		return go;
-	}
-
 	static Text Txt(string name, GameObject parent) { return Obj(name, parent).AddComponent<Text>(); }
 
 	static void Texts(GameObject parent, params string[] names) { foreach (string n in names) Txt(n, parent); }

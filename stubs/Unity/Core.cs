@@ -25,13 +25,11 @@ namespace UnityEngine
 			Console.WriteLine(s);
 		}
 		public static void Log(object message) => Write(message?.ToString() ?? "Null");
-		public static void LogWarning(object message) => Write("Warning: " + message);
 		public static void LogError(object message) => Write("Error: " + message);
 	}
 
 	public static class PlayerPrefs
 	{
-		static Dictionary<string, JsonElement> raw;
 		static Dictionary<string, object> values;
 		static string File => Path.Combine(StubFolder.Path, "PlayerPrefs.json");
 
@@ -45,7 +43,7 @@ namespace UnityEngine
 				values = new Dictionary<string, object>();
 				if (System.IO.File.Exists(File))
 				{
-					raw = JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(System.IO.File.ReadAllText(File));
+					var raw = JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(System.IO.File.ReadAllText(File));
 					foreach (var kv in raw)
 					{
 						var v = kv.Value;

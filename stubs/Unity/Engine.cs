@@ -44,9 +44,8 @@ namespace UnityEngine
 		internal static int activeScene = -1;
 		internal static float time;
 		public static bool QuitRequested { get; internal set; }
-		public static int FrameCount { get; private set; }
 
-		class Timer { public MonoBehaviour target; public string method; public float due; public float repeat; }
+		class Timer { public MonoBehaviour target; public string method; public float due; }
 
 		/// <summary>Runs the RuntimeInitializeOnLoadMethod hooks, then loads scene 0, as the player does.</summary>
 		public static void Boot()
@@ -73,7 +72,7 @@ namespace UnityEngine
 			foreach (var go in roots.ToList()) go.Vanish();
 			roots.Clear(); goneNames.Clear(); toStart.Clear(); toDestroy.Clear(); posted.Clear(); timers.Clear();
 			UnityEngine.SceneManagement.SceneManager.ClearHandlers();
-			sceneToLoad = -1; activeScene = -1; time = 0; FrameCount = 0; QuitRequested = false;
+			sceneToLoad = -1; activeScene = -1; time = 0; QuitRequested = false;
 			PlayerPrefs.Reload();
 		}
 
@@ -91,7 +90,6 @@ namespace UnityEngine
 
 		public static void Frame()
 		{
-			FrameCount++;
 			time += FrameTime;
 			var now = posted; posted = new List<Action>();
 			foreach (var a in now) Guard(a);
@@ -100,7 +98,7 @@ namespace UnityEngine
 				if (mb.started && mb.isActiveAndEnabled) Call(mb, "Update");
 			foreach (var t in timers.Where(t => t.due <= time + 1e-4f).OrderBy(t => t.due).ToList())
 			{
-				if (t.repeat > 0) t.due += t.repeat; else timers.Remove(t);
+				timers.Remove(t);
 				if (t.target != null) Call(t.target, t.method);
 			}
 			EndOfFrame();
@@ -182,15 +180,10 @@ namespace UnityEngine
 			c.destroyed = true;
 		}
 
-		internal static void AddTimer(MonoBehaviour mb, string method, float delay, float repeat)
+		internal static void AddTimer(MonoBehaviour mb, string method, float delay)
 		{
-			timers.Add(new Timer { target = mb, method = method, due = time + Math.Max(delay, 0), repeat = repeat });
+			timers.Add(new Timer { target = mb, method = method, due = time + Math.Max(delay, 0) });
 		}
-		internal static void CancelTimers(MonoBehaviour mb, string method)
-		{
-			timers.RemoveAll(t => t.target == mb && (method == null || t.method == method));
-		}
-		internal static bool HasTimer(MonoBehaviour mb, string method) => timers.Any(t => t.target == mb && t.method == method);
 
 		/// <summary>Calls a method by name, private ones too, logging what it throws as Unity does.</summary>
 		internal static bool Call(object target, string method, object arg = null, bool withArg = false)

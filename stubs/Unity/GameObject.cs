@@ -35,7 +35,6 @@ namespace UnityEngine
 		public override string ToString() => name;
 
 		public static void Destroy(Object o) { if (!IsNull(o)) Engine.QueueDestroy(o); }
-		public static void Destroy(Object o, float t) { Destroy(o); }
 		public static void DontDestroyOnLoad(Object o)
 		{
 			var go = o as GameObject ?? (o as Component)?.gameObject;
@@ -345,11 +344,7 @@ namespace UnityEngine
 			Engine.QueueStart(this);
 		}
 
-		public void Invoke(string methodName, float time) => Engine.AddTimer(this, methodName, time, 0);
-		public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.AddTimer(this, methodName, time, Math.Max(repeatRate, Engine.FrameTime));
-		public void CancelInvoke() => Engine.CancelTimers(this, null);
-		public void CancelInvoke(string methodName) => Engine.CancelTimers(this, methodName);
-		public bool IsInvoking(string methodName) => Engine.HasTimer(this, methodName);
+		public void Invoke(string methodName, float time) => Engine.AddTimer(this, methodName, time);
 		public static void print(object message) => Debug.Log(message);
 	}
 }
