@@ -5,7 +5,8 @@
  *   OBJECT METHOD [ARG]   send METHOD to the object named OBJECT (ARG: int, float, string, or the
  *                         name of a GameObject where the method takes one). What the graphs and
  *                         taps did to engine objects: `OBJECT SetActive true|false` (inactive ones
- *                         too), `OBJECT click` (an interactable Button's onClick, or a Toggle flipped)
+ *                         too), `OBJECT click` (an interactable Button's onClick, or Toggle flipped).
+ *                         What only the phone or the pay SDK calls back is refused (see Refused)
  *   wait SECONDS          run frames for that long
  *   text NAME             print the Text of the object named NAME
  *   type NAME [TEXT]      the keyboard: TEXT typed into the input field that shows in the Text named NAME
@@ -37,14 +38,14 @@ static class Program
 			if (line.StartsWith("wait ")) { Engine.RunFor(float.Parse(line.Substring(5), CultureInfo.InvariantCulture)); continue; }
 			if (line.StartsWith("text "))
 			{
-				var go = GameObject.Find(line.Substring(5));
+				var go = Lookup(line.Substring(5));
 				Console.WriteLine(go == null ? "(no such object)" : go.GetComponent<Text>().text);
 				continue;
 			}
 			if (line.StartsWith("type "))
 			{
 				string[] w = line.Substring(5).Split(new[] { ' ' }, 2);
-				var go = GameObject.Find(w[0]) ?? Engine.FindAny(w[0]);
+				var go = Lookup(w[0]);
 				if (go == null) Console.WriteLine("(no such object)"); else go.GetComponent<Text>().text = w.Length > 1 ? w[1] : "";
 				continue;
 			}
@@ -55,6 +56,16 @@ static class Program
 		return 0;
 	}
 
+	// The callbacks of a paid order: only the phone's side or the pay SDK calls them, never a player.
+	static readonly string[] Refused = { "A2UorderId", "A2Uquery", "Succeed", "Fail", "Result", "IAPExternalCall", "PayCallback" };
+
+	// Finds an object by name, active ones first, without creating one as GameObject.Find would.
+	static GameObject Lookup(string name)
+	{
+		var go = Engine.FindAny(name);
+		return go == null || go.activeInHierarchy ? go : GameObject.Find(name) ?? go;
+	}
+
 	// Object names may hold spaces ("yu obj"): take the longest name that is an object with that method.
 	static void Send(string[] words)
 	{
@@ -62,14 +73,20 @@ static class Program
 		{
 			string objectName = string.Join(" ", words.Take(k)), method = words[k];
 			string arg = k + 1 < words.Length ? string.Join(" ", words.Skip(k + 1)) : null;
-			var go = GameObject.Find(objectName) ?? Engine.FindAny(objectName);
+			var go = Lookup(objectName);
 			if (go == null) continue;
+			if (Refused.Contains(method) || method == "adddiamendPay" && go.GetComponent<FishingGame>() != null)
+			{
+				Console.WriteLine("(refused: " + method + " is called back by the phone or the pay SDK after a paid order, not by a player)");
+				return;
+			}
 			if (method == "SetActive" && arg != null) { go.SetActive(bool.Parse(arg)); return; }
 			if (method == "click" && arg == null && (go.GetComponents<Button>().Length > 0 || go.GetComponents<Toggle>().Length > 0))
 			{
-				if (go.GetComponents<Toggle>().Length > 0) go.GetComponent<Toggle>().isOn = !go.GetComponent<Toggle>().isOn;
-				else if (go.GetComponent<Button>().interactable) go.GetComponent<Button>().onClick.Invoke();
-				else Console.WriteLine("(not interactable)");
+				var toggle = go.GetComponents<Toggle>().FirstOrDefault();
+				if (!(toggle != null ? toggle.interactable : go.GetComponent<Button>().interactable)) Console.WriteLine("(not interactable)");
+				else if (toggle != null) toggle.isOn = !toggle.isOn;
+				else go.GetComponent<Button>().onClick.Invoke();
 				return;
 			}
 			MethodInfo m = null;
@@ -83,7 +100,7 @@ static class Program
 			if (arg == null) { go.SendMessage(method); return; }
 			var type = m.GetParameters()[0].ParameterType;
 			object value = type == typeof(int) ? int.Parse(arg) : type == typeof(float) ? float.Parse(arg, CultureInfo.InvariantCulture)
-				: type == typeof(GameObject) ? GameObject.Find(arg) ?? Engine.FindAny(arg) : (object)arg;
+				: type == typeof(GameObject) ? Lookup(arg) : (object)arg;
 			go.SendMessage(method, value);
 			return;
 		}
