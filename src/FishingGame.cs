@@ -804,6 +804,7 @@ public class FishingGame : MonoBehaviour
 			showtext.text = "第0关,错语";
 		}
 		var_levelnowSelect_int = num;
+		GamesManager.Instance.NowLevel = num;
 
 		if (GameObject.Find("levelcontentText") != null)
 		{

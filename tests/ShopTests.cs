@@ -181,12 +181,12 @@ public class ShopTests : GameTest
 	}
 
 	[Theory]
-	[InlineData(false, 120, 19), InlineData(false, 2, 20), InlineData(true, 120, 20)]
-	public void TheAutoFisherCountsDownOnlyForNonVip5AboveLevel2(bool vip5, int level, int left)
+	[InlineData(false, 5, 19), InlineData(false, 1, 20), InlineData(true, 5, 20)]
+	public void TheAutoFisherCountsDownOnlyForNonVip5AboveLevel2OfTheChosenStage(bool vip5, int stage, int left)
 	{
 		Boot();
 		Global.instance.IsVip5 = vip5;
-		GamesManager.Instance.NowLevel = level;
+		Send("bj1", "levelbuttonclick", stage);
 		Send("bj1", "subtili");
 		Assert.Equal(left, PlayerPrefs.GetInt("shopGoods10_Count"));
 	}
