@@ -268,7 +268,10 @@ public class HeiKengTests : GameTest
 	public void RankingShowsEachPondsTopFive()
 	{
 		Player();
-		Rows(("a1", "ann", 1, 900, 3725, "g1", 0), ("b1", "bob", 1, 1200, 95, "g2", 0), ("c1", "cid", 3, 500, 60, "g3", 0));
+		Rows(("a1", "ann", 1, 900, 3725, "g1", 0), ("b1", "bob", 1, 1200, 95, "g2", 0), ("c1", "cid", 3, 500, 60, "g3", 0), ("d1", "dan", 2, 800, 60, "g4", 0));
+		JObject[] stored = Cloud();
+		stored[3]["createdAt"] = DateTime.Now.AddDays(-2).ToString("yyyy-MM-dd HH:mm:ss");
+		File.WriteAllText(Store, new JArray(stored).ToString());
 		OpenRanking();
 		Assert.Equal(new[] { "1", "bob", "1200", "1分35秒", "50钻" }, Enumerable.Range(1, 5).Select(f => RowText(1, 1, f)));
 		Assert.Equal(new[] { "2", "ann", "900", "1时2分5秒", "40钻" }, Enumerable.Range(1, 5).Select(f => RowText(1, 2, f)));

@@ -193,14 +193,14 @@ namespace cn.bmob.http
 			return new JObject { ["results"] = string.Join("\n", lines).Trim() };
 		}
 
-		// The pond competition's ranking: the HeiKengTable rows uploaded before today, for each pond
+		// The pond competition's ranking: the HeiKengTable rows uploaded yesterday, for each pond
 		// (level_HK 1-5 = levels 120-124) the five heaviest, ties to the fastest; "results" is the JSON text.
 		static JObject HeiKengTop()
 		{
 			DateTime today = DateTime.Today, created;
 			string[] shown = { "objectId", "playerName", "level_HK", "fishnum_HK", "weight_HK", "timeSpend_HK", "GCObject", "IsGetBonus", "createdAt" };
 			List<JObject> rows = Load("HeiKengTable").Where(r => DateTime.TryParse((string)r["createdAt"], CultureInfo.InvariantCulture,
-				DateTimeStyles.None, out created) && created < today).ToList();
+				DateTimeStyles.None, out created) && created >= today.AddDays(-1) && created < today).ToList();
 			JArray results = new JArray();
 			for (int level = 1; level <= 5; level++)
 				foreach (JObject r in rows.Where(r => Num(r["level_HK"], 0) == level)
