@@ -100,9 +100,10 @@ public class GameStart
 		GameObject DHK_Pos = Obj("DHK_Pos");
 		Obj("gold_pos");
 		GameObject shop_pos = Obj("shop_pos");
-		GameObject top_tanchu = Obj("top_tanchu");
+		// Shown at the end of the build, so that the scene's own yushibuff does not hide its shop button.
+		GameObject top_tanchu = Obj("top_tanchu", null, false);
 		top_tanchu.AddComponent<PlayMakerFSM>();
-		Obj("exp", top_tanchu);
+		GameObject exp = Obj("exp", top_tanchu);
 		GameObject shopbutton = Obj("shopbutton", top_tanchu);
 		shopbutton.AddComponent<Button>().onClick.AddListener(shopbutton.AddComponent<ButtonClickGlobal>().OnButtonClick);
 		Obj("topHeiKeng_pos");
@@ -178,6 +179,10 @@ public class GameStart
 		game.bmob_convar = bmob;
 		game.BmobPayConsolevar = pay;
 		game.top_tanchu = top_tanchu;
+		game.LevelText = Txt("LevelText", exp).gameObject;
+		game.Text_expbfb = Txt("Text_expbfb", exp).gameObject;
+		game.Image_expfloat = Obj("Image_expfloat", exp);
+		game.Image_expfloat.AddComponent<Image>();
 		game.DHK_Pos_prefab = DHK_Pos;
 		GameObject dhk = Obj("dhk_ok", prefabs);
 		dhk.AddComponent<DHK_OK>();
@@ -199,6 +204,7 @@ public class GameStart
 		fishItem.listinfo = Asset("fishitemlist");
 		fishItem.shuichi_item_prefab = Obj("shuichi_item", prefabs);
 		fishItem.shuixiangButton = Obj("shuixiangButton", canvas).AddComponent<Button>();
+		fishItem.shuixiangButton.onClick.AddListener(fishItem.ShuiChuiButtonClick);
 		fishItem.r_shui_gold = Txt("r_shui_gold", canvas);
 		fishItem.r_shui_diamond = Txt("r_shui_diamond", canvas);
 		fishItem.r_shui_maxhours = Txt("r_shui_maxhours", canvas);
@@ -236,12 +242,18 @@ public class GameStart
 		shopBuff.diamondIcon = new Sprite();
 		shopBuff.goldIcon = new Sprite();
 		shopBuff.HelpcontentText = Txt("HelpcontentText", shop);
+		shopBuff.HelpcontentText.text = "鱼饵：基础鱼饵、中级鱼饵用金币购买，每次20个；商品饵在调饵盘里用原料调配。鱼饵只能勾选一种，中级和商品饵更容易钓到大鱼。\n"
+			+ "汽水：用钻石购买，每次50瓶，可同时勾选几种：金币汽水多得金币，稀有度汽水多出稀有鱼，爆击汽水提高爆击，大鱼汽水多出大鱼，力量汽水收线更快。\n"
+			+ "自动钓鱼器：用钻石购买，每次20个，勾选后亮灯提示上鱼，第3关起每次抛竿用掉一个（VIP5免费）。\n"
+			+ "鱼竿：购买后勾选一根使用，好竿收线更快；最后两根竿买后可以继续升级。\n"
+			+ "勾选的商品每次抛竿自动用掉一个，用完自动取消勾选。点购买并确认后扣除金币或钻石。";
 		Txt("yuer_jiacheng_text", shop);
 		ToggleGroup baits = shop.AddComponent<ToggleGroup>();
 		ToggleGroup rods = Obj("rods", shop).AddComponent<ToggleGroup>();
 		for (int i = 1; i <= 21; i++)
 		{
 			Toggle t = Obj("ListToggle" + i, shop).AddComponent<Toggle>();
+			t.onValueChanged.AddListener(on => shopBuff.ToggleSelect());
 			if (i <= 3) t.group = baits;
 			if ((i >= 4 && i <= 9) || i >= 16) t.group = rods;
 			if (i <= 3 || i >= 10 && i <= 15) Txt("shopGoodcountText" + i, shop);
@@ -320,5 +332,6 @@ public class GameStart
 		payButton.AddComponent<PayButtonClick>();
 		payButton.AddComponent<PayButtonClick1>();
 		Obj("LoadLevel").AddComponent<LoadLevelOnClick>();
+		top_tanchu.SetActive(true);
 	}
 }

@@ -279,6 +279,7 @@ public class FishingTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt("fish[2].Count"));
 		Assert.Equal(0, PlayerPrefs.GetInt("fish[1].Count"));
 		Assert.Equal(3, Game.var_level_num);
+		Assert.Equal("3", TextOf("LevelText"));
 		Assert.True(Engine.FindAny("leve up Panel").activeSelf);
 		Assert.True(Engine.FindAny("guanqia win Panel").activeSelf);
 		Assert.Equal("6", TextOf("TextDiamond"));

@@ -26,7 +26,7 @@ public class ShopTests : GameTest
 		return null;
 	}
 
-	static void Tick(int n) { Get<Toggle>("ListToggle" + n).isOn = !Get<Toggle>("ListToggle" + n).isOn; Send(Shop, "ToggleSelect"); }
+	static void Tick(int n) { Get<Toggle>("ListToggle" + n).isOn = !Get<Toggle>("ListToggle" + n).isOn; Engine.Frame(); }
 	static void Buy(int n) { Send(Shop, "BuyButtonClick", n); Send(Shop, "buyconfirm"); }
 	/// <summary>A cast as the rod's graph plays it: subtili uses the goods, FishInit reads the buffs.</summary>
 	static void Cast() { Send("bj1", "subtili"); Send("bj1", "FishInit", Engine.FindAny("fish_1_1")); }
@@ -339,10 +339,12 @@ public class ShopTests : GameTest
 		Boot();
 		Send("LoadingObject", "LoadNextLevel");
 		Engine.RunFor(0.5f);
+		Assert.NotNull(GameObject.Find("shopbutton"));
 		Send("bj1", "ShowShop");
 		Assert.Null(GameObject.Find("shopbutton"));
 		Send(Shop, "HelpButtonClick");
 		Assert.Equal("说明", TextOf("Dhk_ShuoMing/TextTitle"));
+		Assert.StartsWith("鱼饵：", TextOf("Dhk_ShuoMing/TextContnet"));
 		Send("Dhk_ShuoMing", "Close_Dhk_ShuoMing");
 		Assert.Null(GameObject.Find("TextTitle"));
 		Send(Shop, "CloseCanvas_shop");

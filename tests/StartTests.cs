@@ -17,6 +17,8 @@ public class StartTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt("shopGoods1_IsSelect"));
 		Assert.Equal(1, PlayerPrefs.GetInt("shopGoods10_IsSelect"));
 		Assert.Equal(1, Get<FishingGame>("bj1").var_level_num);
+		Assert.Equal("1", TextOf("LevelText"));
+		Assert.Equal("0%", TextOf("Text_expbfb"));
 	}
 
 	[Fact]

@@ -11,7 +11,7 @@ public class TankTests : GameTest
 
 	// The fishing graph picks a fish and sends it to FishInit.
 	static void Catch(string fish) { Game.FishInit(Engine.FindAny(fish)); Engine.Frame(); }
-	static void Stock(string fish) { Catch(fish); Send("FishItemvar", "ShuiChuiButtonClick"); }
+	static void Stock(string fish) { Catch(fish); Tank.shuixiangButton.onClick.Invoke(); Engine.Frame(); }
 	static void Open() { Send("FishItemvar", "CloseShuichi_pos"); Engine.FindAny("shuichi_pos").SetActive(true); Send("FishItemvar", "ShuichiInit"); }
 	static void Inspect(int kind) => Send("FishItemvar", "ButtonClick", "shuichi_item_clone[" + kind + "]");
 	static string Item(int kind, string path) => GameObject.Find("shuichi_item_clone[" + kind + "]").transform.Find(path).GetComponent<Text>().text;

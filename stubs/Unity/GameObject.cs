@@ -225,6 +225,7 @@ namespace UnityEngine
 				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (!engineType && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+					if (f.GetValue(src) is Events.UnityEventBase e) { ((Events.UnityEventBase)f.GetValue(dst)).CopyListeners(e, map); continue; }
 					if ((f.Attributes & FieldAttributes.NotSerialized) != 0) continue;
 					f.SetValue(dst, Remap(f.GetValue(src), map));
 				}

@@ -12,20 +12,45 @@ namespace UnityEngine.Events
 	public delegate void UnityAction();
 	public delegate void UnityAction<T0>(T0 arg0);
 
-	public class UnityEvent
+	public abstract class UnityEventBase
 	{
-		[NonSerialized] readonly List<UnityAction> listeners = new List<UnityAction>();
-		public void AddListener(UnityAction call) => listeners.Add(call);
-		public void RemoveAllListeners() => listeners.Clear();
-		/// <summary>Calls each listener; what one throws is logged, as Unity does, and the rest still run.</summary>
-		public void Invoke() { foreach (var l in listeners.ToList()) Engine.Guard(() => l()); }
+		[NonSerialized] internal readonly List<Delegate> calls = new List<Delegate>();
+
+		/// <summary>Instantiate: the listeners whose target (a component, or a lambda's captured objects) lies
+		/// inside the cloned tree go with the clone, bound to its counterpart; the others are dropped.</summary>
+		internal void CopyListeners(UnityEventBase from, Dictionary<Object, Object> map)
+		{
+			foreach (var d in from.calls)
+			{
+				object target = Rebind(d.Target, map);
+				if (target != null) calls.Add(Delegate.CreateDelegate(d.GetType(), target, d.Method));
+			}
+		}
+
+		static object Rebind(object target, Dictionary<Object, Object> map)
+		{
+			if (target is Object o) return map.TryGetValue(o, out var n) ? n : null;
+			if (target == null || !target.GetType().IsDefined(typeof(System.Runtime.CompilerServices.CompilerGeneratedAttribute), false)) return null;
+			var fields = target.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+			if (!fields.Any(f => f.GetValue(target) is Object) || fields.Any(f => f.GetValue(target) is Object v && !map.ContainsKey(v))) return null;
+			object copy = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(target.GetType());
+			foreach (var f in fields) f.SetValue(copy, f.GetValue(target) is Object v ? map[v] : f.GetValue(target));
+			return copy;
+		}
 	}
 
-	public class UnityEvent<T0>
+	public class UnityEvent : UnityEventBase
 	{
-		[NonSerialized] readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
-		public void AddListener(UnityAction<T0> call) => listeners.Add(call);
-		public void Invoke(T0 arg) { foreach (var l in listeners.ToList()) Engine.Guard(() => l(arg)); }
+		public void AddListener(UnityAction call) => calls.Add(call);
+		public void RemoveAllListeners() => calls.Clear();
+		/// <summary>Calls each listener; what one throws is logged, as Unity does, and the rest still run.</summary>
+		public void Invoke() { foreach (UnityAction l in calls.ToList()) Engine.Guard(() => l()); }
+	}
+
+	public class UnityEvent<T0> : UnityEventBase
+	{
+		public void AddListener(UnityAction<T0> call) => calls.Add(call);
+		public void Invoke(T0 arg) { foreach (UnityAction<T0> l in calls.ToList()) Engine.Guard(() => l(arg)); }
 	}
 }
 
