@@ -1,13 +1,12 @@
 /*
  * Plays the short UI sounds. _instance is made on first use when no SoundManager exists yet: an
- * object named SoundManager, kept across scenes. play loads the clip of that name from Resources
- * and plays it once through the object's AudioSource.
+ * object named SoundManager with its AudioSource, kept across scenes. play plays the clip of that
+ * name from Resources once through the object's AudioSource.
  */
 using UnityEngine;
 
 public class SoundManager : MonoBehaviour {
 	private static SoundManager instance;
-	public AudioSource audioSource;
 
 	public static SoundManager _instance
 	{
@@ -16,6 +15,7 @@ public class SoundManager : MonoBehaviour {
 			if (instance == null)
 			{
 				GameObject go = new GameObject("SoundManager");
+				go.AddComponent<AudioSource>();
 				instance = go.AddComponent<SoundManager>();
 			}
 			return instance;
@@ -31,14 +31,6 @@ public class SoundManager : MonoBehaviour {
 	}
 
 	public void play(string soundName) {
-		if (audioSource == null)
-		{
-			audioSource = gameObject.AddComponent<AudioSource>();
-		}
-		AudioClip clip = Resources.Load<AudioClip>(soundName);
-		if (clip != null)
-		{
-			audioSource.PlayOneShot(clip);
-		}
+		GetComponent<AudioSource>().PlayOneShot(Resources.Load<AudioClip>(soundName));
 	}
 }

@@ -26,13 +26,10 @@ namespace anysdk
 	public class AnySDKAds
 	{
 		private static readonly AnySDKAds instance = new AnySDKAds();
-		private MonoBehaviour listener;     // kept for the ads service's answers (SendMessage of listenerMethod)
-		private string listenerMethod;
 		public static AnySDKAds getInstance() { return instance; }
 
 		public void setListener(MonoBehaviour gameObject, string functionName)
 		{
-			listener = gameObject; listenerMethod = functionName;
 			Debug.Log("AnySDKAds.setListener(" + (gameObject ? gameObject.name : "null") + ", " + functionName + ")");
 		}
 		public bool isAdTypeSupported(AdsType adType) { return adType == AdsType.AD_TYPE_BANNER; }

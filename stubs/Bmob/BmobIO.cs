@@ -145,14 +145,9 @@ namespace cn.bmob.io
 		public string password { get; set; }
 		public string email { get; set; }
 
-		// The logged-in user belongs to the stand-ins' folder it logged into (a fresh folder, no session).
 		static BmobUser current;
-		static string currentFolder;
-		public static BmobUser CurrentUser
-		{
-			get { return current != null && currentFolder == UnityEngine.StubFolder.Path ? current : null; }
-		}
-		internal static void SetCurrent(BmobUser user) { current = user; currentFolder = UnityEngine.StubFolder.Path; }
+		public static BmobUser CurrentUser { get { return current; } }
+		internal static void SetCurrent(BmobUser user) { current = user; }
 		public static void LogOut() { current = null; }
 
 		public override void readFields(BmobInput input)

@@ -24,7 +24,7 @@ public static class Phone
 	private const string WxPlugin = "bp_wx.db";                  // WeChat pay needs it installed
 	private static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 
-	private class Order { public string Id, Kind, Product; public int Num; public double Money; public bool Delivered; }
+	private class Order { public string Id, Kind; public int Num; public bool Delivered; }
 	private class State { public List<Order> Orders = new List<Order>(); public List<string> Plugins = new List<string>(); }
 
 	internal static object GetStatic(string cls, string field)
@@ -52,7 +52,7 @@ public static class Phone
 		switch (method) {
 		case "U2APay":   // (product, money, WeChat?, diamonds, info): a new order on the game's pay channel
 			s = Load();
-			o = NewOrder(s, "u2a", Str(a, 0), Dbl(a, 1), Int(a, 3));
+			o = NewOrder(s, "u2a", Int(a, 3));
 			Save(s);
 			Answer(ActivityAnswersTo, "A2UorderId", o.Id);
 			return null;
@@ -105,7 +105,7 @@ public static class Phone
 				Answer(to, "Fail", Json(-3, "pay", req, "", "WeChat pay plugin not installed"));
 				return null;
 			}
-			o = NewOrder(s, "bmob", Str(a, 1), Dbl(a, 3), 0);
+			o = NewOrder(s, "bmob", 0);
 			Save(s);
 			Answer(to, "PayCallback", o.Id);
 			if (!PaidForTests) Answer(to, "Fail", Json(-2, "pay", req, o.Id, "NOTPAY"));
@@ -123,10 +123,9 @@ public static class Phone
 		return null;
 	}
 
-	private static Order NewOrder(State s, string kind, string product, double money, int num)
+	private static Order NewOrder(State s, string kind, int num)
 	{
-		Order o = new Order { Id = DateTime.Now.ToString("yyyyMMddHHmmss") + Guid.NewGuid().ToString("N").Substring(0, 8),
-			Kind = kind, Product = product ?? "", Money = money, Num = num };
+		Order o = new Order { Id = DateTime.Now.ToString("yyyyMMddHHmmss") + Guid.NewGuid().ToString("N").Substring(0, 8), Kind = kind, Num = num };
 		s.Orders.Add(o);
 		return o;
 	}
@@ -157,11 +156,10 @@ public static class Phone
 		string path = FilePath();
 		if (!File.Exists(path)) return s;
 		foreach (string line in File.ReadAllLines(path)) {
-			string[] f = line.Split(new[] { '|' }, 7);
+			string[] f = line.Split('|');
 			if (f[0] == "plugin" && f.Length == 2) s.Plugins.Add(f[1]);
-			if (f[0] == "order" && f.Length == 7)
-				s.Orders.Add(new Order { Id = f[1], Kind = f[2], Num = int.Parse(f[3], Inv), Money = double.Parse(f[4], Inv),
-					Delivered = f[5] == "1", Product = f[6] });
+			if (f[0] == "order" && f.Length == 5)
+				s.Orders.Add(new Order { Id = f[1], Kind = f[2], Num = int.Parse(f[3], Inv), Delivered = f[4] == "1" });
 		}
 		return s;
 	}
@@ -171,13 +169,12 @@ public static class Phone
 		List<string> lines = new List<string>();
 		foreach (string p in s.Plugins) lines.Add("plugin|" + p);
 		foreach (Order o in s.Orders)
-			lines.Add(string.Join("|", "order", o.Id, o.Kind, o.Num.ToString(Inv), o.Money.ToString(Inv), o.Delivered ? "1" : "0", o.Product));
+			lines.Add(string.Join("|", "order", o.Id, o.Kind, o.Num.ToString(Inv), o.Delivered ? "1" : "0"));
 		File.WriteAllLines(FilePath(), lines);
 	}
 
 	private static string Str(object[] a, int i) { return i < a.Length && a[i] != null ? Convert.ToString(a[i], Inv) : null; }
 	private static int Int(object[] a, int i) { return i < a.Length && a[i] != null ? Convert.ToInt32(a[i], Inv) : 0; }
-	private static double Dbl(object[] a, int i) { return i < a.Length && a[i] != null ? Convert.ToDouble(a[i], Inv) : 0; }
 	private static bool Bool(object[] a, int i) { return i < a.Length && a[i] != null && Convert.ToBoolean(a[i], Inv); }
 
 	private static string Show(object[] args)

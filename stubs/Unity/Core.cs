@@ -133,7 +133,6 @@ namespace UnityEngine
 	{
 		static readonly System.Random rng = new System.Random();
 		public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
-		public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
 	}
 
 	public static class Input
@@ -178,8 +177,7 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public AudioClip lastPlayed;
-		public void PlayOneShot(AudioClip c) { lastPlayed = c; Debug.Log("Sound: " + c?.name); }
+		public void PlayOneShot(AudioClip c) { Debug.Log("Sound: " + c?.name); }
 	}
 
 	public struct AnimatorStateInfo { }
@@ -191,7 +189,6 @@ namespace UnityEngine
 		public void SetBool(string name, bool value) => parameters[name] = value;
 		public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && v is bool b && b;
 		public void SetInteger(string name, int value) => parameters[name] = value;
-		public int GetInteger(string name) => parameters.TryGetValue(name, out var v) && v is int i ? i : 0;
 	}
 }
 

@@ -12,9 +12,6 @@ namespace UnityEngine
 {
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
-	[AttributeUsage(AttributeTargets.Field)]
-	public class SerializeField : Attribute { }
-
 	public class Object
 	{
 		internal bool destroyed;
@@ -69,7 +66,6 @@ namespace UnityEngine
 		public Transform transform { get; }
 		public GameObject gameObject => this;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
 		internal GameObject(string name, bool atRoot)
 		{
@@ -131,7 +127,7 @@ namespace UnityEngine
 			for (var t = c.GetType(); t != null && t.Assembly != typeof(Component).Assembly; t = t.BaseType)
 				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if ((!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) || (f.Attributes & FieldAttributes.NotSerialized) != 0 || f.GetValue(c) != null) continue;
+					if (!f.IsPublic || (f.Attributes & FieldAttributes.NotSerialized) != 0 || f.GetValue(c) != null) continue;
 					if (f.FieldType == typeof(string)) f.SetValue(c, "");
 					else if (f.FieldType.IsArray) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
 					else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(f.FieldType));
@@ -153,7 +149,6 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName) => Send(methodName, null, false, SendMessageOptions.RequireReceiver);
 		public void SendMessage(string methodName, object value) => Send(methodName, value, true, SendMessageOptions.RequireReceiver);
-		public void SendMessage(string methodName, SendMessageOptions options) => Send(methodName, null, false, options);
 		public void SendMessage(string methodName, object value, SendMessageOptions options) => Send(methodName, value, true, options);
 
 		void Send(string methodName, object value, bool withArg, SendMessageOptions options)
@@ -224,7 +219,7 @@ namespace UnityEngine
 			for (var t = src.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
 				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (!engineType && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+					if (!engineType && !f.IsPublic) continue;
 					if (f.GetValue(src) is Events.UnityEventBase e) { ((Events.UnityEventBase)f.GetValue(dst)).CopyListeners(e, map); continue; }
 					if ((f.Attributes & FieldAttributes.NotSerialized) != 0) continue;
 					f.SetValue(dst, Remap(f.GetValue(src), map));
@@ -256,7 +251,6 @@ namespace UnityEngine
 		public Component GetComponent(Type t) => gameObject.GetComponent(t);
 		public void SendMessage(string methodName) => gameObject.SendMessage(methodName);
 		public void SendMessage(string methodName, object value) => gameObject.SendMessage(methodName, value);
-		public void SendMessage(string methodName, object value, SendMessageOptions options) => gameObject.SendMessage(methodName, value, options);
 	}
 
 	public class Transform : Component, IEnumerable
@@ -268,7 +262,6 @@ namespace UnityEngine
 		public Quaternion rotation = Quaternion.identity;
 
 		internal Transform(GameObject go) { gameObject = go; }
-		public Transform() { }
 
 		public Transform parent { get => parentValue; set => SetParent(value); }
 		public Transform root => parentValue == null ? this : parentValue.root;
@@ -317,19 +310,7 @@ namespace UnityEngine
 	public class Behaviour : Component
 	{
 		internal bool enabledValue = true;
-		public bool enabled
-		{
-			get => enabledValue;
-			set
-			{
-				if (enabledValue == value) return;
-				enabledValue = value;
-				if (this is MonoBehaviour mb && gameObject.activeInHierarchy)
-				{
-					if (value) mb.Activate(); else Engine.Call(mb, "OnDisable");
-				}
-			}
-		}
+		public bool enabled => enabledValue;
 		public bool isActiveAndEnabled => enabledValue && !destroyed && gameObject != null && gameObject.activeInHierarchy;
 	}
 

@@ -42,7 +42,6 @@ namespace UnityEngine.Events
 	public class UnityEvent : UnityEventBase
 	{
 		public void AddListener(UnityAction call) => calls.Add(call);
-		public void RemoveAllListeners() => calls.Clear();
 		/// <summary>Calls each listener; what one throws is logged, as Unity does, and the rest still run.</summary>
 		public void Invoke() { foreach (UnityAction l in calls.ToList()) Engine.Guard(() => l()); }
 	}
