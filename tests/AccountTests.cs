@@ -12,14 +12,6 @@ public class AccountTests : GameTest
 
 	static FishingGame Game => Get<FishingGame>("bj1");
 	static bmob_con Bmob => Get<bmob_con>("bmob_con");
-	static void Type(string field, string value) => (GameObject.Find(field) ?? Engine.FindAny(field)).GetComponent<Text>().text = value;
-	static string Last(string parent, string text)
-	{
-		Transform t = GameObject.Find(parent).transform;
-		return t.childCount == 0 ? null : t.GetChild(t.childCount - 1).Find(text).GetComponent<Text>().text;
-	}
-	static string Dialog() => Last("DHK_Pos", "OkDhkText");
-	static string Piao() => Last("gold_pos", "Text_piao_box2");
 	static bool Shown(string name) => Engine.FindAny(name).activeSelf;
 	static void Open(params string[] panels) { foreach (string p in panels) Engine.FindAny(p).SetActive(true); }
 
@@ -37,22 +29,6 @@ public class AccountTests : GameTest
 		JArray rows = Rows("GameScore");
 		rows.Add(new JObject { ["objectId"] = name + "id", ["playerName"] = name, ["var_fishweight_int"] = weight, ["var_fishnum_int"] = count });
 		Write("GameScore", rows);
-	}
-
-	// A new run of the player: the SDK's session lives in memory only.
-	void Rerun()
-	{
-		cn.bmob.io.BmobUser.LogOut();
-		Restart();
-	}
-
-	void SignUp(string name = "alice", string password = "secret1", string mail = "alice@example.com")
-	{
-		Type("Text_signup_user", name);
-		Type("Text_signup_password", password);
-		Type("Text_signup_email", mail);
-		Send("bmob_con", "Signup");
-		Engine.RunFor(3);
 	}
 
 	void BootWith(string net, string qzgx, string payOpen)
@@ -102,7 +78,7 @@ public class AccountTests : GameTest
 		Boot();
 		SignUp();
 		PlayerPrefs.DeleteAll();
-		Rerun();
+		Restart();
 		Assert.Equal("0", TextOf("TextGold"));
 		Type("Text_login_user", "alice");
 		Type("Text_login_password", "wrong12");
@@ -112,13 +88,13 @@ public class AccountTests : GameTest
 		Type("Text_login_password", "secret1");
 		Send("bmob_con", "Login");
 		Engine.RunFor(2);
-		Assert.Equal("登录成功!", Last("DHK_Pos", "OkDhkText"));
+		Assert.Equal("登录成功!", Dialog());
 		Assert.Equal("2000", TextOf("TextGold"));
-		Rerun();
+		Restart();
 		Assert.True(Global.instance.isLogin);
 		Assert.Equal("2000", TextOf("TextGold"));
 		PlayerPrefs.SetString("password_string", "changed");
-		Rerun();
+		Restart();
 		Assert.StartsWith("登录失败,请输出正确的帐号与密码", Dialog());
 		Assert.False(Global.instance.isLogin);
 	}
@@ -201,13 +177,13 @@ public class AccountTests : GameTest
 		Game.var_gold_int = 5;
 		Application.stubReachable = false;
 		Send("bmob_con", "UpdateGame");
-		Assert.Equal("数据上传失败，请重启游戏", Piao());
+		Assert.Equal("数据上传失败，请重启游戏", Toast());
 		Application.stubReachable = true;
 		Send("bmob_con", "AutoLogin");
 		Engine.RunFor(2);
 		Game.var_fishnum_int = 10;
 		Send("bmob_con", "UpdateGame");
-		Rerun();
+		Restart();
 		Engine.RunFor(2);
 		Game.var_fishnum_int = 5;
 		Send("bmob_con", "UpdateGame");
@@ -233,7 +209,7 @@ public class AccountTests : GameTest
 		Bmob.UpdateFZBLog();
 		Engine.Frame();
 		PlayerPrefs.DeleteAll();
-		Rerun();
+		Restart();
 		Type("Text_login_user", "alice");
 		Type("Text_login_password", "secret1");
 		Send("bmob_con", "Login");
@@ -254,7 +230,7 @@ public class AccountTests : GameTest
 		JArray rows = Rows("GameScore");
 		rows[0]["score"] = 30;
 		Write("GameScore", rows);
-		Rerun();
+		Restart();
 		Engine.RunFor(2);
 		Assert.Equal("恭喜！钻石+30", Dialog());
 		Assert.Equal("36", TextOf("TextDiamond"));
@@ -284,7 +260,7 @@ public class AccountTests : GameTest
 		Boot();
 		Send("bmob_con", "VersionDown");
 		Assert.Equal("https://example.com/download/latest.apk", Bmob.UpdateUrl);
-		Assert.Equal("请下载安装", Piao());
+		Assert.Equal("请下载安装", Toast());
 	}
 
 	[Fact]
@@ -321,13 +297,10 @@ public class AccountTests : GameTest
 		Application.stubReachable = false;
 		Assert.False(Bmob.isNet());
 		Send("bj1", "buyTili", 1);
-		Assert.Equal("请检测网络,再重试", Piao());
-		cn.bmob.io.BmobUser.LogOut();
-		Fresh();
-		Application.stubReachable = false;
-		Boot();
+		Assert.Equal("请检测网络,再重试", Toast());
+		Restart(false);
 		Send("bj1", "buyTili", 1);
-		Assert.Equal("需要登陆", Piao());
+		Assert.Equal("需要登陆", Toast());
 		Assert.Equal(6, Game.var_diamond_int);
 	}
 

@@ -70,11 +70,7 @@ public class AdsAndSmallScriptsTests : LoggingTest
 		PlayerPrefs.SetInt("vipAllBuyMoney", 98);
 		Boot();
 		Assert.Equal(1, Count("AnySDKAnalytics.startSession()"));
-		Get<Text>("Text_signup_user").text = "player1";
-		Get<Text>("Text_signup_password").text = "secret1";
-		Get<Text>("Text_signup_email").text = "p1@example.com";
-		Send("bmob_con", "Signup");
-		Engine.RunFor(1f);
+		SignUp("player1");
 		Assert.Contains("Umeng GA.Event(register, 1)", log);
 		Assert.Contains("Umeng GA.ProfileSignIn(player1)", log);
 		Send("BmobPayConsole", "Vipbuy", 3);
@@ -91,7 +87,6 @@ public class AdsAndSmallScriptsTests : LoggingTest
 	public void TheSmallScriptsOfTheSceneStartWithoutError()
 	{
 		Boot();
-		Assert.Equal(Color.white, Get<SpriteRenderer>("player").color);
 		Assert.Equal(Get<bianshetest>("bianshe").player, GameObject.Find("player"));
 		Assert.NotNull(GameObject.Find("shuichi_pos").transform.Find("fishitem(Clone)"));
 		Assert.NotNull(Get<cloud>("cloud"));
@@ -100,6 +95,10 @@ public class AdsAndSmallScriptsTests : LoggingTest
 		Assert.Contains("PlayMakerFSM jiacheng: event \"event\"", log);
 		Send("heikeng_pos", "CreateHeiKengTop");
 		Assert.NotNull(GameObject.Find("topHeiKeng_pos").transform.Find("HeiKengTop"));
+		// The next scene's player is red until its scripts start: bianshetest whitens it.
+		UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) => Get<SpriteRenderer>("player").color = Color.red;
+		Send("LoadingObject", "LoadNextLevel");
+		Assert.Equal(Color.white, Get<SpriteRenderer>("player").color);
 		Assert.DoesNotContain(log, l => l.StartsWith("Error"));
 	}
 

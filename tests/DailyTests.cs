@@ -8,9 +8,6 @@ public class DailyTests : GameTest
 {
 	static FishingGame Game => Get<FishingGame>("bj1");
 	static int Today => DateTime.Today.DayOfYear;
-	static Transform Last(string parent) { Transform p = GameObject.Find(parent).transform; return p.GetChild(p.childCount - 1); }
-	internal static string Toast() => Last("gold_pos").Find("Text_piao_box2").GetComponent<Text>().text;
-	internal static string Dialog() => Last("DHK_Pos").Find("OkDhkText").GetComponent<Text>().text;
 	static string Hidden(string name) => Engine.FindAny(name).GetComponent<Text>().text;
 	static int Pref(string key) => PlayerPrefs.GetInt(key);
 
@@ -34,6 +31,7 @@ public class DailyTests : GameTest
 		Assert.True(Get<Button>("7dayButton").interactable);
 		Send("bj1", "AddGold_7day");
 		Assert.Equal("1800", TextOf("TextGold"));
+		Assert.Equal("0", TextOf("TextDiamond"));
 		Assert.Equal("今日已领取", Hidden("Text7dayButton"));
 		Assert.False(Engine.FindAny("7day").activeSelf);
 		Assert.Equal(1, Game.goldBuyTiliNum);
@@ -47,8 +45,8 @@ public class DailyTests : GameTest
 	}
 
 	[Theory]
-	[InlineData(1, 1800, 0, 2), InlineData(2, 4000, 0, 3), InlineData(3, 7000, 0, 4), InlineData(4, 9000, 0, 5),
-		InlineData(5, 12000, 0, 6), InlineData(6, 14000, 0, 7), InlineData(7, 0, 10, 1)]
+	[InlineData(2, 4000, 0, 3), InlineData(3, 7000, 0, 4), InlineData(4, 9000, 0, 5), InlineData(5, 12000, 0, 6),
+		InlineData(6, 14000, 0, 7), InlineData(7, 0, 10, 1)]
 	public void TheRewardFollowsTheDayCount(int day, int gold, int diamond, int next)
 	{
 		PlayerPrefs.SetInt("var_alladdday_int", day);
@@ -125,8 +123,7 @@ public class DailyTests : GameTest
 		Assert.Equal(tili.ToString(), TextOf("Texttili"));
 		Assert.Equal(diamondAfter.ToString(), TextOf("TextDiamond"));
 		Assert.Equal(goldAfter.ToString(), TextOf("TextGold"));
-		Transform last = Last("gold_pos");
-		Assert.Equal(toast, last.name == "piao_box2(Clone)" ? Toast() : last.Find("Text_piao_box 1").GetComponent<Text>().text);
+		Assert.Equal(toast, Toast() ?? Last("gold_pos", "Text_piao_box 1"));
 	}
 
 	[Fact]
@@ -231,7 +228,7 @@ public class DailyTests : GameTest
 		Send("bj1", "open_ok_dhk_net");
 		Assert.True(GameObject.Find("dhk_ok_net").activeSelf);
 		Send("bj1", "open_xxk_piao3", 7);
-		Assert.Equal("7", Last("gold_pos").Find("Text_piao_box 2").GetComponent<Text>().text);
+		Assert.Equal("7", Last("gold_pos", "Text_piao_box 2"));
 	}
 
 	[Theory]
@@ -248,7 +245,7 @@ public class DailyTests : GameTest
 	{
 		Boot();
 		Send("bj1", "addGold", 500);
-		Assert.Equal("500", Last("gold_pos").Find("Text_piao_box 2").GetComponent<Text>().text);
+		Assert.Equal("500", Last("gold_pos", "Text_piao_box 2"));
 		Send("bj1", "addDiamond", 30);
 		Send("bj1", "subGold", 100);
 		Send("bj1", "subDiamond", 10);

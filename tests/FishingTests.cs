@@ -27,20 +27,6 @@ public class FishingTests : GameTest
 	static void SelectBait3(float big = 0, float huge = 0, int waiting = 0) => Prefs(("shopGoods1_IsSelect", 0), ("shopGoods3_IsSelect", 1),
 		("shopGoods3_Count", 5), ("YuerDaoJu_big", big), ("YuerDaoJu_huge", huge), ("YuerDaoJu_waiting", waiting));
 
-	[Fact]
-	public void CastTakesOneStaminaAndOneOfEachSelectedGood()
-	{
-		GamesManager.Instance.NowLevel = 5;
-		Boot();
-		Prefs(("shopGoods11_IsSelect", 1), ("shopGoods11_Count", 3));
-		Cast();
-		Assert.Equal("99", TextOf("Texttili"));
-		Assert.Equal(99, PlayerPrefs.GetInt("shopGoods1_Count"));
-		Assert.Equal(19, PlayerPrefs.GetInt("shopGoods10_Count"));
-		Assert.Equal(2, PlayerPrefs.GetInt("shopGoods11_Count"));
-		Assert.Empty(Fsm("gan").Events);
-	}
-
 	[Theory]
 	[InlineData(5, 50, 49, null), InlineData(120, 50, 48, null), InlineData(5, 0, 0, "tili over"), InlineData(120, 1, 1, "tili over")]
 	public void StaminaPerCastFollowsTheLevel(int level, int stamina, int left, string rodEvent)
@@ -51,17 +37,7 @@ public class FishingTests : GameTest
 		Cast();
 		Assert.Equal(left, Game.var_tili_int);
 		Assert.Equal(rodEvent, Fsm("gan").LastEvent);
-		if (rodEvent != null) Assert.Equal("体力不足，一小时之后再来吧", TextOf("Text_piao_box2"));
-	}
-
-	[Fact]
-	public void CastWithTheBaitUsedUpTellsTheRod()
-	{
-		Boot();
-		PlayerPrefs.SetInt("shopGoods1_Count", 0);
-		Cast();
-		Assert.Equal("goods over", Fsm("gan").LastEvent);
-		Assert.Equal("普通鱼饵不足，请更换饵料。", TextOf("Text_piao_box2"));
+		if (rodEvent != null) Assert.Equal("体力不足，一小时之后再来吧", Toast());
 	}
 
 	[Fact]
@@ -235,7 +211,7 @@ public class FishingTests : GameTest
 		Assert.False(Lamp.ImageMM.activeSelf);
 		Cast();
 		Cast();
-		Assert.Equal("自动钓鱼器用完了", TextOf("Text_piao_box2"));
+		Assert.Equal("自动钓鱼器用完了", Toast());
 		Assert.False(Lamp.DengShow());
 		Assert.False(Engine.FindAny("Deng").activeSelf);
 	}
@@ -345,7 +321,7 @@ public class FishingTests : GameTest
 		if (retry)
 		{
 			Click(Dialog("Button"));
-			Assert.Equal("钻石不足", TextOf("Text_piao_box2"));
+			Assert.Equal("钻石不足", Toast());
 			Assert.True(Dialog("Button").activeInHierarchy);
 			Send("bj1", "addDiamond", 1);
 			Click(Dialog("Button"));

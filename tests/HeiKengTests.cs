@@ -11,7 +11,6 @@ using Newtonsoft.Json.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using cn.bmob.io;
 using Xunit;
 
 public class HeiKengTests : GameTest
@@ -19,10 +18,6 @@ public class HeiKengTests : GameTest
 	static FishingGame Game => Get<FishingGame>("bj1");
 	static int Yesterday => DateTime.Today.AddDays(-1).DayOfYear;
 
-	// The last floating message and the last dialog.
-	static string Piao() => Last("gold_pos").Find("Text_piao_box2").GetComponent<Text>().text;
-	static string Dialog() => Last("DHK_Pos").Find("OkDhkText").GetComponent<Text>().text;
-	static Transform Last(string parent) { Transform t = GameObject.Find(parent).transform; return t.GetChild(t.childCount - 1); }
 	static Text PayText(string path) => GameObject.Find("heikeng").transform.Find("HeikengPayBox/dhk_oknot_gold/" + path).GetComponent<Text>();
 
 	// A player (signed up if given an account) who has landed enough weight for level 5, with the shop's choice of bait and rod.
@@ -38,24 +33,6 @@ public class HeiKengTests : GameTest
 		PlayerPrefs.SetInt("shopGoods2_IsSelect", 1);
 		PlayerPrefs.SetInt("shopGoods10_IsSelect", 0);
 		foreach (int g in new[] { 4, 5, 6, 7, 8, 9, 16, 17, 18, 19, 20, 21 }) PlayerPrefs.SetInt("shopGoods" + g + "_IsSelect", g == rod ? 1 : 0);
-	}
-
-	// A new run of the player: the stand-in keeps its logged-in user across Restart, a new process does not.
-	void Rerun(bool online = true)
-	{
-		BmobUser.LogOut();
-		Fresh();
-		Application.stubReachable = online;
-		Boot();
-	}
-
-	void SignUp(string name)
-	{
-		GameObject.Find("Text_signup_user").GetComponent<Text>().text = name;
-		GameObject.Find("Text_signup_password").GetComponent<Text>().text = "pw" + name;
-		GameObject.Find("Text_signup_email").GetComponent<Text>().text = name + "@example.com";
-		Send("bmob_con", "Signup");
-		Engine.RunFor(2);
 	}
 
 	static void OpenList() { Send("heikeng_pos", "ButtonClick"); Engine.RunFor(0.2f); }
@@ -126,7 +103,7 @@ public class HeiKengTests : GameTest
 		GamesManager.Instance.isVIP = vip;
 		OpenList();
 		if (refusal == null) Assert.NotNull(GameObject.Find("heikeng"));
-		else { Assert.Null(GameObject.Find("heikeng")); Assert.Equal(refusal, Piao()); }
+		else { Assert.Null(GameObject.Find("heikeng")); Assert.Equal(refusal, Toast()); }
 	}
 
 	[Fact]
@@ -135,10 +112,10 @@ public class HeiKengTests : GameTest
 		Player(account: "carp01");
 		Application.stubReachable = false;
 		OpenList();
-		Assert.Equal("请检测网络,再重试", Piao());
-		Rerun(false);
+		Assert.Equal("请检测网络,再重试", Toast());
+		Restart(false);
 		OpenList();
-		Assert.Equal("需要登陆", Piao());
+		Assert.Equal("需要登陆", Toast());
 		Assert.Null(GameObject.Find("heikeng"));
 	}
 
@@ -149,7 +126,7 @@ public class HeiKengTests : GameTest
 		PlayerPrefs.SetInt("shopGoods10_IsSelect", 1);
 		OpenList();
 		Send("HeiKengyuanChild_121", "buttonclick");
-		Assert.Equal("未达到解锁条件", Piao());
+		Assert.Equal("未达到解锁条件", Toast());
 		Assert.Null(GameObject.Find("HeikengPayBox"));
 		Send("HeiKengyuanChild_120", "buttonclick");
 		Assert.Equal(120, GamesManager.Instance.NowLevel);
@@ -190,7 +167,7 @@ public class HeiKengTests : GameTest
 		PlayerPrefs.SetInt("savedateday_hk_int", Yesterday);
 		PlayerPrefs.SetInt("IsBuyList_0", 120);
 		Enter(120);
-		Assert.Equal("金币不足", Piao());
+		Assert.Equal("金币不足", Toast());
 		Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
 		Assert.Equal(4999, Game.var_gold_int);
 		Assert.False(PlayerPrefs.HasKey("IsBuyList_0"));
@@ -214,7 +191,7 @@ public class HeiKengTests : GameTest
 		PlayerPrefs.SetInt("shopGoods10_IsSelect", autoFisher);
 		Enter(level);
 		Assert.Equal(refusal == null ? 1 : 0, SceneManager.GetActiveScene().buildIndex);
-		if (refusal != null) Assert.Equal(refusal, Piao());
+		if (refusal != null) Assert.Equal(refusal, Toast());
 	}
 
 	[Fact]
@@ -320,7 +297,7 @@ public class HeiKengTests : GameTest
 		int diamonds = Game.var_diamond_int;
 		OpenRanking();
 		Send("b1_other_0_40", "userClick");
-		Assert.Equal("点击自已名次，领取奖励", Piao());
+		Assert.Equal("点击自已名次，领取奖励", Toast());
 		Assert.Equal(diamonds, Game.var_diamond_int);
 		Send("a1_" + me + "_0_50", "userClick");
 		Engine.RunFor(0.5f);
@@ -328,7 +305,7 @@ public class HeiKengTests : GameTest
 		Assert.Equal("恭喜！ 50钻石,领取成功！", Dialog());
 		Assert.False(Get<Button>("a1_" + me + "_0_50").interactable);
 		Assert.Equal(1, (int)Cloud().Single(r => (string)r["objectId"] == "a1")["IsGetBonus"]);
-		Rerun();
+		Restart();
 		OpenRanking();
 		Send("a1_" + me + "_1_50", "userClick");
 		Transform piao = GameObject.Find("gold_pos").transform;

@@ -27,13 +27,6 @@ public class PaymentTests : LoggingTest
 	static BmobPayConsole Pay => Get<BmobPayConsole>("BmobPayConsole");
 	static FishingGame Game => Get<FishingGame>("bj1");
 	static bool IsOpen(string name) => Engine.FindAny(name).activeInHierarchy;
-	static string Last(string holder, string text)
-	{
-		Transform t = GameObject.Find(holder).transform;
-		return t.GetChild(t.childCount - 1).Find(text).GetComponent<Text>().text;
-	}
-	static string LastFloat => Last("gold_pos", "Text_piao_box2");
-	static string LastDialog => Last("DHK_Pos", "OkDhkText");
 
 	// The pack chosen, paid by WeChat (1) or Alipay (2): the order id comes back on the next frame.
 	static void Order(string pack, int way)
@@ -79,9 +72,9 @@ public class PaymentTests : LoggingTest
 		Assert.Equal(id + "|0|18", PlayerPrefs.GetString("orderIdArr"));
 		Assert.Equal(18, PlayerPrefs.GetInt("orderIdDiamond"));
 		Query();
-		Assert.Equal("订单未支付", LastFloat);
+		Assert.Equal("订单未支付", Toast());
 		Restart();
-		Assert.Equal("订单未支付", LastFloat);
+		Assert.Equal("订单未支付", Toast());
 		Assert.Equal("0", TextOf("TextDiamond"));
 		Assert.Equal(0, Game.vipAllBuyMoney);
 	}
@@ -101,7 +94,7 @@ public class PaymentTests : LoggingTest
 		Assert.Equal(30, Game.vipAllBuyMoney);
 		Assert.Equal("当前累积充值：30￥", TextOf("Textinfo"));
 		Assert.Contains(log, l => l.StartsWith("Umeng GA.Pay(0.3, 2,"));
-		Assert.Equal("支付成功！钻石+98", LastDialog);
+		Assert.Equal("支付成功！钻石+98", Dialog());
 		Assert.Equal(id + "|1|98", PlayerPrefs.GetString("orderIdArr"));
 		Assert.False(PlayerPrefs.HasKey("fishitemFZB"));
 		Assert.False(PlayerPrefs.HasKey("fzb_savedatetime"));
@@ -114,9 +107,9 @@ public class PaymentTests : LoggingTest
 	{
 		Boot();
 		Send("BmobPayConsole", "Result", "0");
-		Assert.Equal("支付取消", LastFloat);
+		Assert.Equal("支付取消", Toast());
 		Send("BmobPayConsole", "Result", "1");
-		Assert.Equal("对不起，发生错误，请联系客服", LastDialog);
+		Assert.Equal("对不起，发生错误，请联系客服", Dialog());
 		Send("BmobPayConsole", "Fail", "{\"code\":-2,\"callback\":\"pay\"}");
 		Assert.False(IsOpen("dhk_ok_installWXPlugin"));
 		Send("BmobPayConsole", "Fail", "{\"code\":-3,\"callback\":\"pay\"}");
@@ -140,28 +133,35 @@ public class PaymentTests : LoggingTest
 		typeof(BmobPayConsole).GetField("_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
 			.SetValue(Pay, anysdk.AnySDKIAP.getInstance());
 		Send("BmobPayConsole", "IAPExternalCall", "code=1&msg=not paid");
-		Assert.Equal("支付失败", LastFloat);
+		Assert.Equal("支付失败", Toast());
 		Send("BmobPayConsole", "IAPExternalCall", "code=0&msg=paid");
 		Assert.Equal("36", TextOf("TextDiamond"));
 		Assert.Equal(12, Game.vipAllBuyMoney);
-		Assert.Equal("支付成功！", LastDialog);
+		Assert.Equal("支付成功！", Dialog());
 	}
 
 	[Fact]
 	public void AVipGiftIsClaimedOnceOnlineAndTheSpendShows()
 	{
-		PlayerPrefs.SetInt("vipAllBuyMoney", 29);
+		PlayerPrefs.SetInt("vipAllBuyMoney", 28);
 		Boot();
-		Assert.Equal("当前累积充值：29￥", TextOf("Textinfo"));
+		Assert.Equal("当前累积充值：28￥", TextOf("Textinfo"));
 		Application.stubReachable = false;
 		Send("BmobPayConsole", "Vipbuy", 2);
 		Assert.False(IsOpen("dhk_vip_pay"));
 		Application.stubReachable = true;
 		Send("BmobPayConsole", "Vipbuy", 2);
+		Assert.Equal("金额不足！", TextOf("OkTextVipTitle"));
+		Assert.False(GamesManager.Instance.isVIP);
+		Game.vipAllBuyMoney = 29;
+		Send("BmobPayConsole", "Vipbuy", 2);
 		Assert.Equal("恭喜，领取成功！", TextOf("OkTextVipTitle"));
 		Assert.Equal("已领取", TextOf("TextbuyVip2"));
 		Assert.False(Get<Button>("ButtonVip2").interactable);
 		Assert.Equal("15000", TextOf("TextGold"));
+		Assert.Equal("0", TextOf("TextDiamond"));
+		Assert.Equal(100, Get<yushibuff>("yushibuff").shopGoods1.Count);
+		Assert.True(GamesManager.Instance.isVIP);
 		Send("BmobPayConsole", "Vipbuy", 2);
 		Assert.Equal("15000", TextOf("TextGold"));
 	}
@@ -182,8 +182,8 @@ public class PaymentTests : LoggingTest
 	}
 
 	[Theory]
-	[InlineData(1, 6, 0, 0, 4, 7, 15), InlineData(2, 29, 15000, 0, 24, 11, 18), InlineData(3, 98, 190000, 89, 60, 16, 25),
-		InlineData(4, 198, 380000, 198, 100, 20, 33), InlineData(5, 500, 600000, 400, 120, 23, 40)]
+	[InlineData(1, 6, 0, 0, 4, 7, 15), InlineData(3, 98, 190000, 89, 60, 16, 25), InlineData(4, 198, 380000, 198, 100, 20, 33),
+		InlineData(5, 500, 600000, 400, 120, 23, 40)]
 	public void EachTierNeedsItsSpendAndGivesItsGiftAndPerks(int tier, int spend, int gold, int diamonds, int extraMax, int perHour, int tank)
 	{
 		Boot();

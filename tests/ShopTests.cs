@@ -17,15 +17,6 @@ public class ShopTests : GameTest
 	static yushibuff SceneBuff => Get<yushibuff>("yushibuff");
 	static FishingGame Game => Get<FishingGame>("bj1");
 
-	/// <summary>The newest toast (open_xxk_piao2) under gold_pos.</summary>
-	static string Toast()
-	{
-		var pos = GameObject.Find("gold_pos").transform;
-		for (int i = pos.childCount - 1; i >= 0; i--)
-			if (pos.GetChild(i).name == "piao_box2(Clone)") return pos.GetChild(i).Find("Text_piao_box2").GetComponent<Text>().text;
-		return null;
-	}
-
 	static void Tick(int n) { Get<Toggle>("ListToggle" + n).isOn = !Get<Toggle>("ListToggle" + n).isOn; Engine.Frame(); }
 	static void Buy(int n) { Send(Shop, "BuyButtonClick", n); Send(Shop, "buyconfirm"); }
 	/// <summary>A cast as the rod's graph plays it: subtili uses the goods, FishInit reads the buffs.</summary>
@@ -92,12 +83,12 @@ public class ShopTests : GameTest
 		Assert.Equal(20, PlayerPrefs.GetInt("shopGoods2_Count"));
 		Assert.Equal(1, PlayerPrefs.GetInt("shopGoods2_IsSelect"));
 		Assert.Equal(0, PlayerPrefs.GetInt("var_gold_int"));
+		Assert.Equal(0, Game.var_diamond_int);
 	}
 
 	[Theory]
-	[InlineData(1, 1800, 0, "基础鱼饵×20", 20), InlineData(8, 118500, 0, "纳米硼鱼竿×1", 1), InlineData(9, 0, 89, "钛金鱼竿×1", 1),
-		InlineData(17, 0, 198, "水乡鲤×1", 1), InlineData(20, 2715000, 0, "红虎•樱花×1", 1), InlineData(21, 0, 905, "纪州和竿×1", 1),
-		InlineData(10, 0, 18, "自动钓鱼器×20", 20), InlineData(12, 0, 15, "稀有度汽水×50", 50)]
+	[InlineData(9, 0, 89, "钛金鱼竿×1", 1), InlineData(17, 0, 198, "水乡鲤×1", 1), InlineData(20, 2715000, 0, "红虎•樱花×1", 1),
+		InlineData(21, 0, 905, "纪州和竿×1", 1), InlineData(10, 0, 18, "自动钓鱼器×20", 20), InlineData(12, 0, 15, "稀有度汽水×50", 50)]
 	public void EachItemCostsItsPriceAndAddsItsAmount(int n, int gold, int diamonds, string title, int amount)
 	{
 		Boot();

@@ -4,6 +4,7 @@
  */
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -31,7 +32,8 @@ public abstract class GameTest : IDisposable
 	}
 
 	protected void Boot() { Engine.Boot(); Engine.RunFor(0.5f); }
-	protected void Restart() { Fresh(); Boot(); }
+	/// <summary>A new run of the player (the SDK's session lives in memory only), offline if told so.</summary>
+	protected void Restart(bool online = true) { Fresh(); Application.stubReachable = online; Boot(); }
 
 	protected static T Get<T>(string name) => GameObject.Find(name).GetComponent<T>();
 	protected static string TextOf(string name) => GameObject.Find(name).GetComponent<Text>().text;
@@ -39,6 +41,27 @@ public abstract class GameTest : IDisposable
 	{
 		if (arg == null) GameObject.Find(name).SendMessage(method); else GameObject.Find(name).SendMessage(method, arg);
 		Engine.Frame();
+	}
+
+	/// <summary>The text of that name in the newest child of a holder (DHK_Pos, gold_pos).</summary>
+	protected static string Last(string parent, string text)
+	{
+		Transform t = GameObject.Find(parent).transform;
+		return t.GetChild(t.childCount - 1).Find(text).GetComponent<Text>().text;
+	}
+	/// <summary>The newest toast (open_xxk_piao2) under gold_pos, or null.</summary>
+	protected static string Toast() =>
+		GameObject.Find("gold_pos").transform.Cast<Transform>().LastOrDefault(t => t.name == "piao_box2(Clone)")?.Find("Text_piao_box2").GetComponent<Text>().text;
+	protected static string Dialog() => Last("DHK_Pos", "OkDhkText");
+
+	protected static void Type(string field, string value) => (GameObject.Find(field) ?? Engine.FindAny(field)).GetComponent<Text>().text = value;
+	protected static void SignUp(string name = "alice", string password = "secret1", string mail = "alice@example.com")
+	{
+		Type("Text_signup_user", name);
+		Type("Text_signup_password", password);
+		Type("Text_signup_email", mail);
+		Send("bmob_con", "Signup");
+		Engine.RunFor(3);
 	}
 
 	public void Dispose()

@@ -15,8 +15,6 @@ public class TankTests : GameTest
 	static void Open() { Send("FishItemvar", "CloseShuichi_pos"); Engine.FindAny("shuichi_pos").SetActive(true); Send("FishItemvar", "ShuichiInit"); }
 	static void Inspect(int kind) => Send("FishItemvar", "ButtonClick", "shuichi_item_clone[" + kind + "]");
 	static string Item(int kind, string path) => GameObject.Find("shuichi_item_clone[" + kind + "]").transform.Find(path).GetComponent<Text>().text;
-	static string Toast() => DailyTests.Toast();
-	static string Dialog() => DailyTests.Dialog();
 	internal static string Ago(double minutes) => DateTime.Now.AddMinutes(-minutes).ToString("yyyy-MM-dd HH:mm:ss");
 	// Time passes: the kind was stocked that many minutes ago.
 	static void StockedAgo(int kind, double minutes) => PlayerPrefs.SetString("fish[" + kind + "].StoreStartDate", Ago(minutes));
