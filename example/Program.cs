@@ -8,7 +8,7 @@
  *                         too), `OBJECT click` (an interactable Button's onClick, or Toggle flipped).
  *                         What only the phone or the pay SDK calls back is refused (see Refused)
  *   wait SECONDS          run frames for that long
- *   text NAME             print the Text of the object named NAME
+ *   text NAME             print the Text of the shown object named NAME or at the path A/B/C
  *   type NAME [TEXT]      the keyboard: TEXT typed into the input field that shows in the Text named NAME
  *   quit                  end
  */
@@ -38,7 +38,7 @@ static class Program
 			if (line.StartsWith("wait ")) { Engine.RunFor(float.Parse(line.Substring(5), CultureInfo.InvariantCulture)); continue; }
 			if (line.StartsWith("text "))
 			{
-				var go = Lookup(line.Substring(5));
+				var go = GameObject.Find(line.Substring(5));
 				Console.WriteLine(go == null ? "(no such object)" : go.GetComponent<Text>().text);
 				continue;
 			}
@@ -59,12 +59,8 @@ static class Program
 	// The callbacks of a paid order: only the phone's side or the pay SDK calls them, never a player.
 	static readonly string[] Refused = { "A2UorderId", "A2Uquery", "Succeed", "Fail", "Result", "IAPExternalCall", "PayCallback" };
 
-	// Finds an object by name, active ones first, without creating one as GameObject.Find would.
-	static GameObject Lookup(string name)
-	{
-		var go = Engine.FindAny(name);
-		return go == null || go.activeInHierarchy ? go : GameObject.Find(name) ?? go;
-	}
+	// A shown object by name or path first, else a hidden one by name (a closed panel); creates nothing.
+	static GameObject Lookup(string name) => GameObject.Find(name) ?? Engine.FindAny(name);
 
 	// Object names may hold spaces ("yu obj"): take the longest name that is an object with that method.
 	static void Send(string[] words)

@@ -35,7 +35,6 @@ namespace UnityEngine
 	{
 		public const float FrameTime = 0.05f;
 		internal static readonly List<GameObject> roots = new List<GameObject>();
-		internal static readonly HashSet<string> goneNames = new HashSet<string>();
 		static readonly List<MonoBehaviour> toStart = new List<MonoBehaviour>();
 		static readonly List<Object> toDestroy = new List<Object>();
 		static List<Action> posted = new List<Action>();
@@ -70,7 +69,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			foreach (var go in roots.ToList()) go.Vanish();
-			roots.Clear(); goneNames.Clear(); toStart.Clear(); toDestroy.Clear(); posted.Clear(); timers.Clear();
+			roots.Clear(); toStart.Clear(); toDestroy.Clear(); posted.Clear(); timers.Clear();
 			UnityEngine.SceneManagement.SceneManager.ClearHandlers();
 			sceneToLoad = -1; activeScene = -1; time = 0; QuitRequested = false;
 			PlayerPrefs.Reload();
@@ -134,7 +133,6 @@ namespace UnityEngine
 		{
 			foreach (var go in roots.ToList())
 				if (!go.dontDestroy) DestroyNow(go);
-			goneNames.Clear();
 			activeScene = index;
 			UnityEngine.SceneManagement.SceneManager.RaiseLoaded(index);
 			RunStarts();
@@ -160,7 +158,6 @@ namespace UnityEngine
 				roots.Remove(go);
 				foreach (var g in go.Tree().ToList())
 				{
-					goneNames.Add(g.name);
 					foreach (var c in g.components.ToList()) RemoveComponent(c, g.activeInHierarchy);
 					g.destroyed = true;
 				}

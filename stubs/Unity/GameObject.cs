@@ -160,16 +160,12 @@ namespace UnityEngine
 				Debug.LogError("SendMessage " + methodName + " has no receiver! (" + name + ")");
 		}
 
-		/// <summary>An active object of that name or path; a name nothing has made yet is made, empty, at the root.</summary>
+		/// <summary>An active object of that name or path, or null; it makes nothing.</summary>
 		public static GameObject Find(string name)
 		{
 			var parts = name.Trim('/').Split('/');
-			var all = Engine.roots.ToList().SelectMany(r => r.Tree()).Where(g => g.name == parts[parts.Length - 1] && PathEndsWith(g, parts)).ToList();
-			var hit = all.FirstOrDefault(g => g.activeInHierarchy);
-			if (hit != null) return hit;
-			if (all.Count > 0 || Engine.goneNames.Contains(parts[parts.Length - 1]) || name.EndsWith("(Clone)")) return null;
-			var root = Engine.roots.FirstOrDefault(r => r.name == parts[0] && r.activeInHierarchy) ?? new GameObject(parts[0]);
-			return parts.Length == 1 ? root : root.transform.Find(string.Join("/", parts.Skip(1))).gameObject;
+			return Engine.roots.ToList().SelectMany(r => r.Tree())
+				.FirstOrDefault(g => g.name == parts[parts.Length - 1] && PathEndsWith(g, parts) && g.activeInHierarchy);
 		}
 
 		static bool PathEndsWith(GameObject g, string[] parts)
