@@ -240,7 +240,7 @@ public class FishItem : MonoBehaviour
                     }
 
                     //出售显示：水池里的养值按比例算一个现在的剩余，MaxPrice除以最大分钟数，再乘以已养的分钟数
-                    fish[i].NowGetGold = (fish[i].MaxPrice / fish[i].MaxMinute) * (fish[i].MaxMinute - gethour);
+                    fish[i].NowGetGold = fish[i].MaxPrice * (fish[i].MaxMinute - gethour) / fish[i].MaxMinute;
 
                     GoldShow.text = (fish[i].NowGetGold * fish[i].StoreCount).ToString();
                 }
@@ -260,7 +260,7 @@ public class FishItem : MonoBehaviour
                     SliderChild.value = 1;
 
                     Image goimage = (Image)go.transform.Find("Slider/Fill Area/Fill").GetComponent<Image>();
-                    goimage.color = new Color(255, 170, 0);
+                    goimage.color = new Color(1f, 170f / 255, 0);
 
                     //金币更改
                     if (fish[i].MaxMinute == 60)
@@ -568,7 +568,7 @@ public class FishItem : MonoBehaviour
         PlayerPrefs.SetString("fzb_savedatetime", fzb_nowTime.ToString("yyyy-MM-dd HH:mm:ss"));
         PlayerPrefs.Save();
 
-        Umeng.GA.Bonus((double)(nowSelectFishDiamond / 100), Umeng.GA.BonusSource.Source7);
+        Umeng.GA.Bonus((double)nowSelectFishDiamond / 100, Umeng.GA.BonusSource.Source7);
 
     }
 
@@ -751,7 +751,7 @@ public class FishItem : MonoBehaviour
 
     private void ReadFishItemListInfo()
     {
-        if (PlayerPrefs.HasKey("fish1.Count"))
+        if (PlayerPrefs.HasKey("fish[1].Count"))
         {
             Debug.Log("如果有存档，存在则不覆盖==============================");
             return;

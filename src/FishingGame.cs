@@ -359,7 +359,7 @@ public class FishingGame : MonoBehaviour
 		if (var_nowdateday_int - var_savedateday_int < 0)//如果日期奇怪了，有可能过年了，那就不连续签到了
 		{
 			Debug.Log("FZB，过了一年,超过7天没有签过");
-			if (var_nowdateday_int - var_savedateday_int > 300)
+			if (var_nowdateday_int - var_savedateday_int > -300)
 			{
 				open_ok_dhk("请不要使用辅助等修改手段，已记录作弊行为,下次将封停处理。误报请加群20000000");
 			}
@@ -439,7 +439,7 @@ public class FishingGame : MonoBehaviour
 				var_odds_num = 3;
 			}
 
-			if ((num <= 10))
+			if ((num > 4) && (num <= 10))
 			{
 				var_odds_num = 10;
 			}
@@ -949,9 +949,9 @@ public class FishingGame : MonoBehaviour
 	private void scsave()
 	{
 		var_sc_yunum[7] = 10; var_sc_yunum[8] = 5; var_sc_yunum[9] = 0;
-		PlayerPrefs.SetInt(var_sc_yunum[7].ToString(), 10);
-		PlayerPrefs.SetInt(var_sc_yunum[8].ToString(), 5);
-		PlayerPrefs.SetInt(var_sc_yunum[9].ToString(), 0);
+		PlayerPrefs.SetInt("var_sc_yunum[7]", 10);
+		PlayerPrefs.SetInt("var_sc_yunum[8]", 5);
+		PlayerPrefs.SetInt("var_sc_yunum[9]", 0);
 		PlayerPrefs.Save();
 	}
 	private void scload()
@@ -960,9 +960,9 @@ public class FishingGame : MonoBehaviour
 		var_sc_yunum = new int[25];
 		//给var_sc_yunum赋值，这样新用户第一次调用不会崩溃
 		var_sc_yunum[7] = 10; var_sc_yunum[8] = 5; var_sc_yunum[9] = 0;
-		PlayerPrefs.SetInt(var_sc_yunum[7].ToString(), 10);
-		PlayerPrefs.SetInt(var_sc_yunum[8].ToString(), 5);
-		PlayerPrefs.SetInt(var_sc_yunum[9].ToString(), 0);
+		PlayerPrefs.SetInt("var_sc_yunum[7]", PlayerPrefs.GetInt("var_sc_yunum[7]", 10));
+		PlayerPrefs.SetInt("var_sc_yunum[8]", PlayerPrefs.GetInt("var_sc_yunum[8]", 5));
+		PlayerPrefs.SetInt("var_sc_yunum[9]", PlayerPrefs.GetInt("var_sc_yunum[9]", 0));
 		PlayerPrefs.Save();
 		//对商城面板的灯泡赋值
 		if (GameObject.Find("ylGameObject"))
@@ -970,7 +970,7 @@ public class FishingGame : MonoBehaviour
 			i = 1;
 			for (; i < 25; i++)
 			{
-				var_sc_yunum[i] = PlayerPrefs.GetInt(var_sc_yunum[i].ToString());
+				var_sc_yunum[i] = PlayerPrefs.GetInt("var_sc_yunum[" + i + "]");
 				GameObject.Find("scyu" + i.ToString() + "Text 1").GetComponent<Text>().text = var_sc_yunum[i].ToString();
 				Debug.Log("var_sc_yunum[i]" + var_sc_yunum[i]);
 			}
@@ -1022,8 +1022,8 @@ public class FishingGame : MonoBehaviour
 		ShopFishPrices[23] = 20;
 		ShopFishPrices[24] = 60;
 
-		var_sc_yunum[1] = 3;
-		var_sc_yunum[2] = 4;
+		var_sc_yunum[1] = PlayerPrefs.GetInt("var_sc_yunum[1]", 3);
+		var_sc_yunum[2] = PlayerPrefs.GetInt("var_sc_yunum[2]", 4);
 		Debug.Log("点击到了，此鱼单价为：" + ShopFishPrices[num] + "数量为：" + var_sc_yunum[num] + "当前倍率：" + var_scyubeilv_double + ",总价：" + ((ShopFishPrices[num] * var_sc_yunum[num]) * var_scyubeilv_double));
 		var_NowMallFish_int = num;//当前售出待处理鱼，剩余数应归0
 
@@ -1052,7 +1052,7 @@ public class FishingGame : MonoBehaviour
 	public void mallsell()
 	{
 		var_sc_yunum[var_NowMallFish_int] = 0;
-		PlayerPrefs.SetInt("var_sc_yunum[var_NowMallFish_int]", var_sc_yunum[var_NowMallFish_int]);
+		PlayerPrefs.SetInt("var_sc_yunum[" + var_NowMallFish_int + "]", var_sc_yunum[var_NowMallFish_int]);
 	}
 
 	//以下为基础程序工具
@@ -1350,7 +1350,7 @@ public class FishingGame : MonoBehaviour
 			GamesManager.Instance.HugeMode = false;
 			GamesManager.Instance.IsRare = false;
 			GamesManager.Instance.bigModeUpLevel = 0;
-			if (var_NowFish_obj.name == "鹦鹉鱼" || var_NowFish_obj.name == "刺尾鱼" || var_NowFish_obj.name == "蓝绅鱼" || var_NowFish_obj.name == "贵妇鱼" || var_NowFish_obj.name == "金钱龟" || var_NowFish_obj.name == "红鳟" || var_NowFish_obj.name == "九斑刺魨" || var_NowFish_obj.name == "锦鲤" || var_NowFish_obj.name == "泪鱼" || var_NowFish_obj.name == "花鲈" || var_NowFish_obj.name == "刀鱼" || var_NowFish_obj.name == "金钱鱼")
+			if (fishObjs[numi].WinFishName == "鹦鹉鱼" || fishObjs[numi].WinFishName == "刺尾鱼" || fishObjs[numi].WinFishName == "蓝绅鱼" || fishObjs[numi].WinFishName == "贵妇鱼" || fishObjs[numi].WinFishName == "金钱龟" || fishObjs[numi].WinFishName == "红鳟" || fishObjs[numi].WinFishName == "九斑刺魨" || fishObjs[numi].WinFishName == "锦鲤" || fishObjs[numi].WinFishName == "泪鱼" || fishObjs[numi].WinFishName == "花鲈" || fishObjs[numi].WinFishName == "刀鱼" || fishObjs[numi].WinFishName == "金钱鱼")
 			{
 				GamesManager.Instance.IsRare = true;
 
@@ -2050,7 +2050,7 @@ public class FishingGame : MonoBehaviour
 		RefreshData();
 		//体力数据库
 		bmob_convar.UpdateGame();
-		open_xxk_piao("金币+", var_addgoldint);
+		open_xxk_piao(var_addgoldint == 10 ? "钻石+" : "金币+", var_addgoldint);
 		//作用是计算下一次可以获取的金币
 		var_alladdday_int++;
 		if (var_alladdday_int > 7) { var_alladdday_int = 1; }
@@ -2114,7 +2114,7 @@ public class FishingGame : MonoBehaviour
 		if (goods == 1) { open_xxk_piao2("体力不足，一小时之后再来吧"); }
 		else { open_xxk_piao2(good1 + "数量不足"); }
 		dhk_ok_shop_this_goods = HutongGames.PlayMaker.FsmVariables.GlobalVariables.GetFsmInt("dhk_ok_shop_this_goods");
-		dhk_ok_shop_this_goods = goods;
+		dhk_ok_shop_this_goods.Value = goods;
 	}
 	public void open_xxk_piao(string a, int b)
 	{

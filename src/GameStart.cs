@@ -72,6 +72,8 @@ public class GameStart
 		for (int i = 1; i <= 4; i++) Obj("xingshouButton" + i, xingshou);
 		GameObject sc = Obj("sc", canvas);
 		Texts(sc, "OkDhkText", "OkNotText");
+		GameObject yl = Obj("ylGameObject", sc);
+		for (int i = 1; i < 25; i++) Txt("scyu" + i + "Text 1", yl);
 
 		// The account panels.
 		GameObject login = Obj("bmob_login", canvas);

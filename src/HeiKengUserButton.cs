@@ -37,15 +37,18 @@ public class HeiKengUserButton : MonoBehaviour
             {
                 print("可以领取，下面进行领取，坑冠奖励可于第二天24小时内领取");
 
-                if (bmob_convar.isNetAndLoginGood() && bmob_convar.UpdateHeiKengTAbleIsGetBonus(HeiKengButton50Date) && HeiKengButton50Date != string.Empty)
+                if (bmob_convar.isNetAndLoginGood() && HeiKengButton50Date != string.Empty)
                 {
-                    GetComponent<Button>().interactable = false;
+                    bmob_convar.UpdateHeiKengTAbleIsGetBonus(HeiKengButton50Date, () =>
+                    {
+                        GetComponent<Button>().interactable = false;
 
-                    blvar.var_diamond_int += int.Parse(HeiKengButtonArray[3]);//领取钻石
-                    blvar.SaveAll();
-                    bmob_convar.UpdateGame();
-                    blvar.RefreshData();
-                    blvar.open_ok_dhk("恭喜！ " + HeiKengButtonArray[3] + "钻石,领取成功！");
+                        blvar.var_diamond_int += int.Parse(HeiKengButtonArray[3]);//领取钻石
+                        blvar.SaveAll();
+                        bmob_convar.UpdateGame();
+                        blvar.RefreshData();
+                        blvar.open_ok_dhk("恭喜！ " + HeiKengButtonArray[3] + "钻石,领取成功！");
+                    });
                 }
             }
 
@@ -59,7 +62,7 @@ public class HeiKengUserButton : MonoBehaviour
 
 
 
-            blvar.open_xxk_piao2("点击自已名次，领取奖励");//需要先拿到游戏账号，自己是自己一名才可以领取
+            if (HeiKengButtonGcObject != BendiGCObject) blvar.open_xxk_piao2("点击自已名次，领取奖励");//需要先拿到游戏账号，自己是自己一名才可以领取
 
         }
         else

@@ -8,7 +8,7 @@ public class bird : MonoBehaviour {
 	void Start () 
 	{
 		if(Global.instance.isTXOpen==false){
-			Destroy(this);
+			Destroy(gameObject);
 		}
 			
 	}

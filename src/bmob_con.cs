@@ -654,7 +654,7 @@ public class bmob_con : MonoBehaviour
 		});
 	}
 
-	public bool UpdateHeiKengTAbleIsGetBonus(string GCObjid)
+	public bool UpdateHeiKengTAbleIsGetBonus(string GCObjid, System.Action done)
 	{
 		bool isupdate = true;
 		BmobGameObject game = new BmobGameObject();
@@ -669,7 +669,7 @@ public class bmob_con : MonoBehaviour
 			else
 			{
 				isupdate = true;
-
+				done();
 			}
 		});
 		if (isupdate == true)
@@ -1022,7 +1022,7 @@ public class bmob_con : MonoBehaviour
 		//正常记录游戏鱼获
 		print(isNetAndLoginGood() + "objid:" + PlayerPrefs.GetString("GCObjectNet"));
 		GCObjectNet = PlayerPrefs.GetString("GCObjectNet");
-		if (GCObjectNet == null || isNetAndLoginGood() != true)
+		if (string.IsNullOrEmpty(GCObjectNet) || isNetAndLoginGood() != true)
 		{
 			Debug.Log("objid为空，或isupdate问题，不能上传游戏数据,objid为" + objid + IsUpdate);
 			blvar.open_xxk_piao2("数据上传失败，请重启游戏");
@@ -1846,8 +1846,8 @@ public class bmob_con : MonoBehaviour
 				myfishcount = game.var_fishnum_int;
 				Debug.Log("我的鱼获为：myfishweight@" + myfishweight);
 			}
+			Invoke("topf5_2", 1f);
 		});
-		Invoke("topf5_2", 1f);
 	}
 
 
@@ -2156,7 +2156,7 @@ public class bmob_con : MonoBehaviour
 		}
 	
 		GCObjectNet = PlayerPrefs.GetString("GCObjectNet");
-		if (GCObjectNet == null || isNetAndLoginGood() != true)
+		if (string.IsNullOrEmpty(GCObjectNet) || isNetAndLoginGood() != true)
 		{
 			Debug.Log("objid为空，或isupdate问题，不能上传游戏数据,objid为" + objid + IsUpdate);
 			blvar.open_xxk_piao2("数据上传失败，请重启游戏");

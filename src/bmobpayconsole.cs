@@ -889,7 +889,7 @@ public class BmobPayConsole : MonoBehaviour {
 
 			if(oldDiamond!=blvar.var_diamond_int)
 			{
-				Umeng.GA.Pay(var_money_double/100,2,var_num_int/100);
+				Umeng.GA.Pay(var_money_double,2,var_num_int);
 				blvar.open_xxk_piao2 ("oldDiamond<var_diamond_int");
 				//只有钻石增加，才保存订单
 				currentActivity.Call ("U2AsaveorderIdinfo");

@@ -6,7 +6,7 @@ public class cloud : MonoBehaviour {
 	void Start () {
         if (Global.instance.isTXOpen == false)
         {
-            Destroy(this);
+            Destroy(gameObject);
         }
 	}
 	

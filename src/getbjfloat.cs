@@ -267,6 +267,7 @@ public class getbjfloat : MonoBehaviour
 		_fourLeaves1.Value= blvar.oddsfish53_0_15;
 		_catnetaqua1.Value= blvar.oddsfish50_0_3;
 		_flowerius1.Value= blvar.oddsfish51_0_3;
+		_oneyarea1.Value= blvar.oddsfish55_0_3;
 		
 		Debug.Log("大鲫鱼=============================="+"oddsfish1_0_5.Value"+_lorentz.Value);
 		Debug.Log("鲤鱼=============================="+"pmoddsfish7_0_5.Value"+_silverCarp.Value);

@@ -66,6 +66,7 @@ public class heikeng_pos : MonoBehaviour
 				return;
 			}
 		}
+		if (!bmob_convar.isNetAndLoginGood()) return;
 		ButtonClick();
 		CreateHeiKengTop();
 		

@@ -1212,7 +1212,7 @@ public class yushibuff : MonoBehaviour {
 		shopGoods2.Count = PlayerPrefs.GetInt ("shopGoods2_Count");
 		shopGoods2.IsSelect = PlayerPrefs.GetInt ("shopGoods2_IsSelect");
 		shopGoods2.Money = PlayerPrefs.GetInt ("shopGoods2.Money");
-		shopGoods2.MoneyBuyCount = PlayerPrefs.GetInt ("shopGoods2.MoneyBuyCoun");
+		shopGoods2.MoneyBuyCount = PlayerPrefs.GetInt ("shopGoods2.MoneyBuyCount");
 		
 		shopGoods3.Count = PlayerPrefs.GetInt ("shopGoods3_Count"); 
 		shopGoods3.IsSelect = PlayerPrefs.GetInt ("shopGoods3_IsSelect");
@@ -2108,7 +2108,7 @@ public class yushibuff : MonoBehaviour {
 			TextUp.text = "+" + shopGoods20.Count;
 			Text Textcon20 = GameObject.Find("Textcon20").GetComponent<Text> ();
 			Textcon20.text = "名贵桐木为材，优美细腻，尽显自然脉动(鲀杀,力量×"+(0.03f * (float)(shopGoods20.Count)+5.2f)*100+"%)";
-			GameObject.Find("ButtonList20").GetComponent<Image>().color=new Color(0f,150f,60f);
+			GameObject.Find("ButtonList20").GetComponent<Image>().color=new Color(0f,150f/255,60f/255);
 			
 		} 
 		if (shopGoods21.Count >= 1) {
@@ -2126,7 +2126,7 @@ public class yushibuff : MonoBehaviour {
 			TextUp.text = "+" + shopGoods21.Count;
 			Text Textcon21 = GameObject.Find("Textcon21").GetComponent<Text> ();
 			Textcon21.text = "万里挑一原竹，数年工艺，一竿入魂。(秒杀VL5,力量×"+(0.03f * (float)(shopGoods21.Count)+5.5f)*100+"%)";
-			GameObject.Find("ButtonList21").GetComponent<Image>().color=new Color(0f,150f,60f);
+			GameObject.Find("ButtonList21").GetComponent<Image>().color=new Color(0f,150f/255,60f/255);
 			Debug.Log("shopGoods21.GanBuff@"+shopGoods21.GanBuff);
 
 		} 

@@ -164,13 +164,20 @@ public class DailyTests : GameTest
 		Send("bj1", "scbutton", 1);
 		Assert.Equal("不足10条，不能享受倍率，当前一共可售240金币，确认出售吗？", TextOf("OkNotText"));
 		Assert.Equal(240, Game.var_addgoldint);
+		Send("bj1", "mallsell");
 		Send("bj1", "scload");
+		Assert.Equal("10", TextOf("scyu7Text 1"));
 		Send("bj1", "scbutton", 7);
 		Assert.Equal("满10条，享受倍率，当前一共可售2520金币，确认出售吗？", TextOf("OkNotText"));
 		Send("bj1", "mallsell");
 		Assert.Equal(0, Game.var_sc_yunum[7]);
+		Restart();
+		Send("bj1", "scload");
+		Assert.Equal("0", TextOf("scyu7Text 1"));
 		Send("bj1", "scbutton", 7);
 		Assert.Equal("没有这种鱼，快点去钓吧！", TextOf("OkDhkText"));
+		Send("bj1", "scbutton", 1);
+		Assert.Equal("", TextOf("OkNotText"));
 	}
 
 	[Fact]
@@ -238,6 +245,7 @@ public class DailyTests : GameTest
 		Boot();
 		Send("bj1", "open_ok_dhk_pay", goods);
 		Assert.Equal(toast, Toast());
+		Assert.Equal(goods, HutongGames.PlayMaker.FsmVariables.GlobalVariables.GetFsmInt("dhk_ok_shop_this_goods").Value);
 	}
 
 	[Fact]

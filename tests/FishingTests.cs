@@ -59,6 +59,15 @@ public class FishingTests : GameTest
 	}
 
 	[Fact]
+	public void EachCastsRollFallsInOneOfTheSixOddsBands()
+	{
+		Boot();
+		var seen = new System.Collections.Generic.HashSet<int>();
+		for (int i = 0; i < 3000; i++) { Game.random_count(0); seen.Add(Game.var_odds_num); }
+		Assert.Equal(new[] { 1, 3, 10, 20, 30, 40 }, seen.OrderBy(n => n));
+	}
+
+	[Fact]
 	public void OnAPondBait2AndThePowerSodaLengthenTheWait()
 	{
 		GamesManager.Instance.NowLevel = 120;
@@ -105,6 +114,9 @@ public class FishingTests : GameTest
 		Assert.Equal("长:" + (int)(w * 0.3) + "mm", TextOf("TextSellLong"));
 		Assert.Equal(w, GamesManager.Instance.FishWinWeigth);
 		Assert.Equal(Game.fishZero[5].HongSpeed, Game.var_HongSpeed_float);
+		Assert.False(GamesManager.Instance.IsRare);
+		Catch("fish_50_86");
+		Assert.True(GamesManager.Instance.IsRare);
 	}
 
 	[Theory]

@@ -299,6 +299,13 @@ public class HeiKengTests : GameTest
 		Send("b1_other_0_40", "userClick");
 		Assert.Equal("点击自已名次，领取奖励", Toast());
 		Assert.Equal(diamonds, Game.var_diamond_int);
+		string rows = File.ReadAllText(Store);
+		File.WriteAllText(Store, "[]");   // the cloud refuses the claim: the row is gone
+		Send("a1_" + me + "_0_50", "userClick");
+		Engine.RunFor(0.5f);
+		Assert.Equal(diamonds, Game.var_diamond_int);
+		Assert.True(Get<Button>("a1_" + me + "_0_50").interactable);
+		File.WriteAllText(Store, rows);
 		Send("a1_" + me + "_0_50", "userClick");
 		Engine.RunFor(0.5f);
 		Assert.Equal(diamonds + 50, Game.var_diamond_int);

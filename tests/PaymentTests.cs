@@ -93,7 +93,7 @@ public class PaymentTests : LoggingTest
 		Assert.Equal("98", TextOf("TextDiamond"));
 		Assert.Equal(30, Game.vipAllBuyMoney);
 		Assert.Equal("当前累积充值：30￥", TextOf("Textinfo"));
-		Assert.Contains(log, l => l.StartsWith("Umeng GA.Pay(0.3, 2,"));
+		Assert.Contains("Umeng GA.Pay(30, 2, 98)", log);
 		Assert.Equal("支付成功！钻石+98", Dialog());
 		Assert.Equal(id + "|1|98", PlayerPrefs.GetString("orderIdArr"));
 		Assert.False(PlayerPrefs.HasKey("fishitemFZB"));

@@ -142,10 +142,10 @@ public class TankTests : GameTest
 		Stock("fish_1_1");
 		StockedAgo(1, 59.5);
 		Open();
-		Assert.Equal("120", Item(1, "Texthoursgold"));
+		Assert.Equal("150", Item(1, "Texthoursgold"));
 		Inspect(1);
 		Send("FishItemvar", "SellButtonClick");
-		Assert.Equal("120", TextOf("TextGold"));
+		Assert.Equal("150", TextOf("TextGold"));
 		Assert.Equal("0", TextOf("TextDiamond"));
 	}
 
