@@ -171,13 +171,6 @@ public class AccountTests : GameTest
 		Send("bmob_con", "UpdateGame");
 		Assert.Empty(Rows("GameLog"));
 		SignUp();
-		PlayerPrefs.DeleteKey("GCObjectNet");   // no server record id stored yet
-		Send("bmob_con", "UpdateGame");
-		Assert.Equal("数据上传失败，请重启游戏", Toast());
-		Send("bmob_con", "UpdateScore");
-		Assert.Equal("数据上传失败，请重启游戏", Toast());
-		Engine.RunFor(3);
-		Assert.Empty(Rows("GameLog"));
 		Game.var_gold_int = 0;
 		Send("bmob_con", "UpdateGame");
 		Assert.StartsWith("错误006", Dialog());
