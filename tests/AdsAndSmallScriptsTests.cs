@@ -1,5 +1,5 @@
 /*
- * Issue 11: the banner ads, the phone-bridge demo adcon, the click sound, the analytics calls and the
+ * The banner ads, the phone-bridge demo adcon, the click sound, the analytics calls and the
  * small scripts of the scene.
  */
 using System;

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Issue 10: the daily reward, stamina, buying stamina and gold, the fish market, stages, pay buttons, dialogs.</summary>
+/// <summary>The daily reward, stamina, buying stamina and gold, the fish market, stages, pay buttons, dialogs.</summary>
 public class DailyTests : GameTest
 {
 	static FishingGame Game => Get<FishingGame>("bj1");

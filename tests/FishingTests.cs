@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Fishing (issue 4): cast, float, bite, fish, reel, lamp, landing, escape, beginner buttons.</summary>
+/// <summary>Fishing: cast, float, bite, fish, reel, lamp, landing, escape, beginner buttons.</summary>
 public class FishingTests : GameTest
 {
 	static FishingGame Game => Get<FishingGame>("bj1");

@@ -1,8 +1,8 @@
 /*
  * The pond competition (heikeng): the pond list, the pay box, paying and entering the pond's fishing
  * scene, the 50-fish count and its upload, the ranking from the cloud's "HeiKengTop" and the prize.
- * Ranking rows are written into the cloud replacement's store dated yesterday (the function ranks rows
- * uploaded before today); a new day is the saved day of year set back by one.
+ * Ranking rows are written into the cloud replacement's store dated yesterday (the function ranks
+ * only the rows uploaded yesterday); a new day is the saved day of year set back by one.
  */
 using System;
 using System.IO;

@@ -1,5 +1,5 @@
 /*
- * Issue 8: choosing a diamond pack, the pay-method dialog, paying through the phone's side and querying
+ * Choosing a diamond pack, the pay-method dialog, paying through the phone's side and querying
  * the order (unpaid always; paid only with Phone.PaidForTests), the phone's other answers, the VIP gifts
  * and the VIP perks.
  */

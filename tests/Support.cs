@@ -1,5 +1,5 @@
 /*
- * Test support: each test class gets a fresh stand-ins' folder and a fresh engine, and a test boots
+ * Test support: each test gets a fresh stand-ins' folder and a fresh engine, and a test boots
  * the game through its start as the host does.
  */
 using System;

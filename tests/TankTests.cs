@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The fish tank (issue 6): a caught fish goes into the tank, grows, is inspected and sold.</summary>
+/// <summary>The fish tank: a caught fish goes into the tank, grows, is inspected and sold.</summary>
 public class TankTests : GameTest
 {
 	static FishItem Tank => Get<FishItem>("FishItemvar");

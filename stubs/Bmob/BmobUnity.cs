@@ -1,7 +1,7 @@
 // Stand-in for the Bmob cloud SDK's client side (cn.bmob.api, cn.bmob.http, cn.bmob.response,
 // cn.bmob.exception, cn.bmob.tools), written from the game's callers (src/bmob_con.cs). Each request is
 // done by the local server (BmobServer.cs) and answered on the next frame through UnityEngine.Engine.Post,
-// as (result, null) on success and (null, BmobException) on failure; no network, no answer.
+// as (result, null) on success and (null, BmobException) on failure, the network being off among them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
