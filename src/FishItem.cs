@@ -136,7 +136,7 @@ public class FishItem : MonoBehaviour
 
             //实例化预制体
             GameObject go;
-            go = (GameObject)Instantiate(shuichi_item_prefab);
+            go = Instantiate(shuichi_item_prefab);
             go.transform.parent = PanelShuichi.transform;
             go.transform.localScale = new Vector3(1f, 1f, 1f);
             go.name = "shuichi_item_clone[" + i + "]";
@@ -145,10 +145,10 @@ public class FishItem : MonoBehaviour
             Text FishNumber = go.transform.Find("Button/Text").GetComponent<Text>();
             FishNumber.text = fish[i].Name;
 
-            Text Textshow = (Text)go.transform.Find("Slider/Text").GetComponent<Text>();
-            Text GoldShow = (Text)go.transform.Find("Texthoursgold").GetComponent<Text>();
+            Text Textshow = go.transform.Find("Slider/Text").GetComponent<Text>();
+            Text GoldShow = go.transform.Find("Texthoursgold").GetComponent<Text>();
             //增加小鱼图片显示
-            Image FishImg = (Image)go.transform.Find("FishImg").GetComponent<Image>();
+            Image FishImg = go.transform.Find("FishImg").GetComponent<Image>();
             FishImg.sprite = fishSprite[i];
 
             if (fish[i].Count <= 0 && fish[i].StoreCount <= 0)//数量统计小于1
@@ -176,7 +176,7 @@ public class FishItem : MonoBehaviour
                 handleslidearea.SetActive(false);
             }
 
-            Text shuichi_item_CountText = (Text)go.transform.Find("Button/Text (1)").GetComponent<Text>();
+            Text shuichi_item_CountText = go.transform.Find("Button/Text (1)").GetComponent<Text>();
             shuichi_item_CountText.text = fish[i].StoreCount.ToString() + "/" + blvar.var_ShuiChiOneMaxcount_int;
 
             NowDete = System.DateTime.Now;
@@ -193,7 +193,7 @@ public class FishItem : MonoBehaviour
                 if (DateCompare(StoreMaxTime, NowDete) == 1)  //还没有成熟大于0         
                 {
                     Debug.Log("养值中");
-                    double datehourdouble = (double)(fish[i].MaxMinute - DateDiffMinute(StoreMaxTime, NowDete)) / (double)fish[i].MaxMinute;
+                    double datehourdouble = (double)(fish[i].MaxMinute - DateDiffMinute(StoreMaxTime, NowDete)) / fish[i].MaxMinute;
 
                     Debug.Log(i + "datehourdouble@" + datehourdouble);
                     SliderChild.value = (float)datehourdouble;
@@ -259,7 +259,7 @@ public class FishItem : MonoBehaviour
                     Textshow.text = "成长已满";
                     SliderChild.value = 1;
 
-                    Image goimage = (Image)go.transform.Find("Slider/Fill Area/Fill").GetComponent<Image>();
+                    Image goimage = go.transform.Find("Slider/Fill Area/Fill").GetComponent<Image>();
                     goimage.color = new Color(1f, 170f / 255, 0);
 
                     //金币更改
@@ -300,7 +300,7 @@ public class FishItem : MonoBehaviour
                         fish[i].MaxDiamond = 2;
                     }
 
-                    Text GoldShowDiamond = (Text)go.transform.Find("Texthoursdiamond").GetComponent<Text>();
+                    Text GoldShowDiamond = go.transform.Find("Texthoursdiamond").GetComponent<Text>();
 
                     if (fish[i].MaxMinute == 960 || fish[i].MaxMinute == 1440 || fish[i].MaxMinute == 2880 || fish[i].MaxMinute == 4320)
                     {
@@ -337,7 +337,7 @@ public class FishItem : MonoBehaviour
         PlayerPrefs.SetString("shuiChiData", shuiChiData);
         PlayerPrefs.Save();
 
-        Debug.Log("shuiChiData存储后@" + (string)(shuiChiData));
+        Debug.Log("shuiChiData存储后@" + shuiChiData);
     }
 
     public void FishLoadAll()
@@ -458,22 +458,22 @@ public class FishItem : MonoBehaviour
         shuichi_FishImage.sprite = fishSprite[int_i];
 
         //修改各种文本属性
-        Text TextName = (Text)shuichiTest.transform.Find("chuichimessagebox/Image/Text (4)/TextName").gameObject.GetComponent<Text>();
+        Text TextName = shuichiTest.transform.Find("chuichimessagebox/Image/Text (4)/TextName").gameObject.GetComponent<Text>();
         TextName.text = fish[int_i].Name + "×" + fish[int_i].StoreCount;
-        Text TextDate = (Text)shuichiTest.transform.Find("chuichimessagebox/Image/Text (2)/TextDate").gameObject.GetComponent<Text>();
+        Text TextDate = shuichiTest.transform.Find("chuichimessagebox/Image/Text (2)/TextDate").gameObject.GetComponent<Text>();
         TextDate.text = fish[int_i].StoreStartDate.ToString("yyyy-MM-dd HH:mm");
-        Text TextGoldDiamond = (Text)shuichiTest.transform.Find("chuichimessagebox/Image/Text (7)/TextGoldDiamond").gameObject.GetComponent<Text>();
+        Text TextGoldDiamond = shuichiTest.transform.Find("chuichimessagebox/Image/Text (7)/TextGoldDiamond").gameObject.GetComponent<Text>();
         TextGoldDiamond.text = (fish[int_i].MaxPrice) + "金币 ×" + fish[int_i].StoreCount;//满值获得金币
         fish[int_i].OneHourPrice = fish[int_i].MaxPrice / fish[int_i].MaxMinute;
-        Text Texthours = (Text)shuichiTest.transform.Find("chuichimessagebox/Image/Text (3)/TextHour").gameObject.GetComponent<Text>();
+        Text Texthours = shuichiTest.transform.Find("chuichimessagebox/Image/Text (3)/TextHour").gameObject.GetComponent<Text>();
         Texthours.text = fish[int_i].OneHourPrice + "金币/分钟×" + fish[int_i].StoreCount;
-        Text Textjbj = (Text)shuichiTest.transform.Find("chuichimessagebox/Image/Text (5)/Textjbj").gameObject.GetComponent<Text>();
+        Text Textjbj = shuichiTest.transform.Find("chuichimessagebox/Image/Text (5)/Textjbj").gameObject.GetComponent<Text>();
         Textjbj.text = fish[int_i].Price.ToString();
-        Text Textczsj = (Text)shuichiTest.transform.Find("chuichimessagebox/Image/Text (8)/Textczsj").gameObject.GetComponent<Text>();
+        Text Textczsj = shuichiTest.transform.Find("chuichimessagebox/Image/Text (8)/Textczsj").gameObject.GetComponent<Text>();
         Textczsj.text = (fish[int_i].MaxMinute / 60).ToString() + "小时";
-        Text Textdqts = (Text)shuichiTest.transform.Find("chuichimessagebox/Image/Text (9)/Textdqts").gameObject.GetComponent<Text>();
+        Text Textdqts = shuichiTest.transform.Find("chuichimessagebox/Image/Text (9)/Textdqts").gameObject.GetComponent<Text>();
         Textdqts.text = fish[int_i].Count + "条";
-        Text Textdwzz = (Text)shuichiTest.transform.Find("chuichimessagebox/Image/Text (6)/Textdwzz").gameObject.GetComponent<Text>();
+        Text Textdwzz = shuichiTest.transform.Find("chuichimessagebox/Image/Text (6)/Textdwzz").gameObject.GetComponent<Text>();
         Textdwzz.text = fish[int_i].MaxWeight + "克";
 
 
@@ -494,10 +494,10 @@ public class FishItem : MonoBehaviour
             TextGoldDiamond.text = TextGoldDiamond.text + "  " + 2 * fish[int_i].StoreCount + "钻石";
         }
 
-        Text TextTs = (Text)shuichiTest.transform.Find("chuichimessagebox/Image/TextTs").gameObject.GetComponent<Text>();
-        Text Textgoldbox = (Text)shuichiTest.transform.Find("chuichimessagebox/Image/Texthoursgoldbox").gameObject.GetComponent<Text>();
-        Text Texthoursdiamond = (Text)shuichiTest.transform.Find("chuichimessagebox/Image/Texthoursdiamond").gameObject.GetComponent<Text>();
-        System.DateTime StoreMaxTime = fish[int_i].StoreStartDate.AddMinutes((double)fish[int_i].MaxMinute);
+        Text TextTs = shuichiTest.transform.Find("chuichimessagebox/Image/TextTs").gameObject.GetComponent<Text>();
+        Text Textgoldbox = shuichiTest.transform.Find("chuichimessagebox/Image/Texthoursgoldbox").gameObject.GetComponent<Text>();
+        Text Texthoursdiamond = shuichiTest.transform.Find("chuichimessagebox/Image/Texthoursdiamond").gameObject.GetComponent<Text>();
+        System.DateTime StoreMaxTime = fish[int_i].StoreStartDate.AddMinutes(fish[int_i].MaxMinute);
 
         Debug.Log("StoreStartDateMax@" + StoreMaxTime + "now@" + System.DateTime.Now + "fish[i].StoreStartDate@" + fish[int_i].StoreStartDate);
 

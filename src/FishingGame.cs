@@ -584,7 +584,7 @@ public class FishingGame : MonoBehaviour
 			//玩家状态数据库
 			bmob_convar.UpdateGame();
 			//友盟玩家升级API
-			Umeng.GA.SetUserLevel((int)var_level_num);
+			Umeng.GA.SetUserLevel(var_level_num);
 			return;
 		}
 		if (var_level_num - var_level_num_old == 2)
@@ -2082,7 +2082,7 @@ public class FishingGame : MonoBehaviour
 	}
 	public void open_ok_dhk(string content)
 	{
-		GameObject clone = Instantiate(dhk_ok_prefab) as GameObject;
+		GameObject clone = Instantiate(dhk_ok_prefab);
 		clone.transform.SetParent(DHK_Pos_prefab.transform, false);
 		Text txt = clone.transform.Find("OkDhkText").GetComponent<Text>();
 		txt.text = content;
@@ -2090,7 +2090,7 @@ public class FishingGame : MonoBehaviour
 	public void open_Dhk_ShuoMing(string title, string content)
 	{
 		GameObject DHK_Pos_Object = GameObject.Find("DHK_Pos");
-		GameObject clone = Instantiate(Dhk_ShuoMing_prefab) as GameObject;
+		GameObject clone = Instantiate(Dhk_ShuoMing_prefab);
 		clone.transform.SetParent(DHK_Pos_Object.transform, false);
 		clone.name = "Dhk_ShuoMing";
 		Text txtTitle = clone.transform.Find("TextTitle").GetComponent<Text>();
@@ -2139,7 +2139,7 @@ public class FishingGame : MonoBehaviour
 	public void open_xxk_piao2(string a)
 	{
 		if (a == null) { return; }
-		GameObject clone = Instantiate(piao_box_fab2) as GameObject;
+		GameObject clone = Instantiate(piao_box_fab2);
 		clone.transform.parent = GameObject.Find("gold_pos").transform;
 		clone.transform.localScale = new Vector3(1, 1, 1);
 		Text txt = clone.transform.Find("Text_piao_box2").GetComponent<Text>();

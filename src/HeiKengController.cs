@@ -37,7 +37,7 @@ public class HeiKengController : MonoBehaviour
         for (int i = 0; i < 5; i++)
         {
 
-            GameObject go = GameObject.Instantiate(HeiKengyuanChild) as GameObject;
+            GameObject go = GameObject.Instantiate(HeiKengyuanChild);
             go.transform.parent = HeiKenglist.transform;
             go.transform.localScale = new Vector3(1, 1, 1);
             go.name = "HeiKengyuanChild_" + NowSelectLevel;
@@ -360,7 +360,7 @@ public class HeiKengController : MonoBehaviour
         GameObject goto_heikengTop_pos_parent = GameObject.Find("topHeiKeng_pos");
         if (goto_heikengTop_pos_parent.transform.childCount == 0)
         {
-            GameObject heikengTop = GameObject.Instantiate(HeiKengTopPrefab) as GameObject;
+            GameObject heikengTop = GameObject.Instantiate(HeiKengTopPrefab);
             heikengTop.transform.SetParent(goto_heikengTop_pos_parent.transform, false);
             heikengTop.name = "HeiKengTop";//预制体被实例化之后脱掉身上的克隆
             //先显示，然后后台刷新数组，

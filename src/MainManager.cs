@@ -62,7 +62,7 @@ public class MainManager : MonoBehaviour {
 		if(nowLevel>=1 && nowLevel<=5){
 			GameObject bg_pos= GameObject.Find("bg_pos");
 
-			var instanceIcon = Instantiate(bgprefab1) as GameObject;
+			var instanceIcon = Instantiate(bgprefab1);
 			// With worldPositionStays false, the prefab keeps its own local position, rotation and
 			// scale relative to bg_pos and does not keep its world placement.
 			instanceIcon.transform.SetParent(bg_pos.transform,false);
@@ -72,28 +72,28 @@ public class MainManager : MonoBehaviour {
 		if(nowLevel>=6 && nowLevel<=10){
 			GameObject bg_pos= GameObject.Find("bg_pos");
 
-			var instanceIcon = Instantiate(bgprefab2) as GameObject;
+			var instanceIcon = Instantiate(bgprefab2);
 			instanceIcon.transform.SetParent(bg_pos.transform,false);
 		}
 		if(nowLevel>=11 && nowLevel<=15){
 			GameObject bg_pos= GameObject.Find("bg_pos");
 
 
-			var instanceIcon = Instantiate(bgprefab3) as GameObject;
+			var instanceIcon = Instantiate(bgprefab3);
 			instanceIcon.transform.SetParent(bg_pos.transform,false);
 		}
 		if(nowLevel>=16 && nowLevel<=25){
 			GameObject bg_pos= GameObject.Find("bg_pos");
 
 
-			var instanceIcon = Instantiate(bgprefab4) as GameObject;
+			var instanceIcon = Instantiate(bgprefab4);
 			instanceIcon.transform.SetParent(bg_pos.transform,false);
 		}
 		if(nowLevel>=26 && nowLevel<=30){
 			GameObject bg_pos= GameObject.Find("bg_pos");
 
 
-			var instanceIcon = Instantiate(bgprefab5) as GameObject;
+			var instanceIcon = Instantiate(bgprefab5);
 			instanceIcon.transform.SetParent(bg_pos.transform,false);
 		}
 		// Levels 31–35 use bgprefab5, the same background as levels 26–30.
@@ -101,14 +101,14 @@ public class MainManager : MonoBehaviour {
 			GameObject bg_pos= GameObject.Find("bg_pos");
 
 
-			var instanceIcon = Instantiate(bgprefab5) as GameObject;
+			var instanceIcon = Instantiate(bgprefab5);
 			instanceIcon.transform.SetParent(bg_pos.transform,false);
 		}
 		if(nowLevel>=36 && nowLevel<=100){
 			GameObject bg_pos= GameObject.Find("bg_pos");
 
 
-			var instanceIcon = Instantiate(bgprefab6) as GameObject;
+			var instanceIcon = Instantiate(bgprefab6);
 			instanceIcon.transform.SetParent(bg_pos.transform,false);
 		}
 		// Levels 120 to 124 each map to a single prefab, bgprefab7 through bgprefab11 in order.
@@ -116,35 +116,35 @@ public class MainManager : MonoBehaviour {
 			GameObject bg_pos= GameObject.Find("bg_pos");
 
 
-			var instanceIcon = Instantiate(bgprefab7) as GameObject;
+			var instanceIcon = Instantiate(bgprefab7);
 			instanceIcon.transform.SetParent(bg_pos.transform,false);
 		}
 		if(nowLevel==121){
 			GameObject bg_pos= GameObject.Find("bg_pos");
 
 
-			var instanceIcon = Instantiate(bgprefab8) as GameObject;
+			var instanceIcon = Instantiate(bgprefab8);
 			instanceIcon.transform.SetParent(bg_pos.transform,false);
 		}
 		if(nowLevel==122){
 			GameObject bg_pos= GameObject.Find("bg_pos");
 
 
-			var instanceIcon = Instantiate(bgprefab9) as GameObject;
+			var instanceIcon = Instantiate(bgprefab9);
 			instanceIcon.transform.SetParent(bg_pos.transform,false);
 		}
 		if(nowLevel==123){
 			GameObject bg_pos= GameObject.Find("bg_pos");
 
 
-			var instanceIcon = Instantiate(bgprefab10) as GameObject;
+			var instanceIcon = Instantiate(bgprefab10);
 			instanceIcon.transform.SetParent(bg_pos.transform,false);
 		}
 		if(nowLevel==124){
 			GameObject bg_pos= GameObject.Find("bg_pos");
 
 
-			var instanceIcon = Instantiate(bgprefab11) as GameObject;
+			var instanceIcon = Instantiate(bgprefab11);
 			instanceIcon.transform.SetParent(bg_pos.transform,false);
 		}
 

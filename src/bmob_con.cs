@@ -186,9 +186,9 @@ public class bmob_con : MonoBehaviour
 	public void Signup()
 	{
 		print("Signup()");
-		Text Text_signup_user = GameObject.Find("Text_signup_user").GetComponent<Text>() as Text;
-		Text Text_signup_password = GameObject.Find("Text_signup_password").GetComponent<Text>() as Text;
-		Text Text_signup_email = GameObject.Find("Text_signup_email").GetComponent<Text>() as Text;
+		Text Text_signup_user = GameObject.Find("Text_signup_user").GetComponent<Text>();
+		Text Text_signup_password = GameObject.Find("Text_signup_password").GetComponent<Text>();
+		Text Text_signup_email = GameObject.Find("Text_signup_email").GetComponent<Text>();
 
 		//第一种方式 , 自定义类
 		MyBmobUser user = new MyBmobUser();
@@ -349,10 +349,10 @@ public class bmob_con : MonoBehaviour
 						top1Num++;
 						GameObject gameDes = Instantiate(HeiKengTopButtonPerfab);
 						gameDes.transform.SetParent(GameObject.Find("HeiKengTopprent1").transform, false);
-						Text TextTopData1 = gameDes.transform.Find("TextTopData1").GetComponent<Text>() as Text;
-						Text TextTopData2 = gameDes.transform.Find("TextTopData2").GetComponent<Text>() as Text;
-						Text TextTopData3 = gameDes.transform.Find("TextTopData3").GetComponent<Text>() as Text;
-						Text TextTopData4 = gameDes.transform.Find("TextTopData4").GetComponent<Text>() as Text;
+						Text TextTopData1 = gameDes.transform.Find("TextTopData1").GetComponent<Text>();
+						Text TextTopData2 = gameDes.transform.Find("TextTopData2").GetComponent<Text>();
+						Text TextTopData3 = gameDes.transform.Find("TextTopData3").GetComponent<Text>();
+						Text TextTopData4 = gameDes.transform.Find("TextTopData4").GetComponent<Text>();
 
 						TextTopData2.text = i.playerName;
 						TextTopData3.text = i.weight_HK.ToString();
@@ -408,10 +408,10 @@ public class bmob_con : MonoBehaviour
 						top2Num++;
 						GameObject gameDes = Instantiate(HeiKengTopButtonPerfab);
 						gameDes.transform.SetParent(GameObject.Find("HeiKengTopprent2").transform, false);
-						Text TextTopData1 = gameDes.transform.Find("TextTopData1").GetComponent<Text>() as Text;
-						Text TextTopData2 = gameDes.transform.Find("TextTopData2").GetComponent<Text>() as Text;
-						Text TextTopData3 = gameDes.transform.Find("TextTopData3").GetComponent<Text>() as Text;
-						Text TextTopData4 = gameDes.transform.Find("TextTopData4").GetComponent<Text>() as Text;
+						Text TextTopData1 = gameDes.transform.Find("TextTopData1").GetComponent<Text>();
+						Text TextTopData2 = gameDes.transform.Find("TextTopData2").GetComponent<Text>();
+						Text TextTopData3 = gameDes.transform.Find("TextTopData3").GetComponent<Text>();
+						Text TextTopData4 = gameDes.transform.Find("TextTopData4").GetComponent<Text>();
 
 						TextTopData2.text = i.playerName;
 						TextTopData3.text = i.weight_HK.ToString();
@@ -466,10 +466,10 @@ public class bmob_con : MonoBehaviour
 						top3Num++;
 						GameObject gameDes = Instantiate(HeiKengTopButtonPerfab);
 						gameDes.transform.SetParent(GameObject.Find("HeiKengTopprent3").transform, false);
-						Text TextTopData1 = gameDes.transform.Find("TextTopData1").GetComponent<Text>() as Text;
-						Text TextTopData2 = gameDes.transform.Find("TextTopData2").GetComponent<Text>() as Text;
-						Text TextTopData3 = gameDes.transform.Find("TextTopData3").GetComponent<Text>() as Text;
-						Text TextTopData4 = gameDes.transform.Find("TextTopData4").GetComponent<Text>() as Text;
+						Text TextTopData1 = gameDes.transform.Find("TextTopData1").GetComponent<Text>();
+						Text TextTopData2 = gameDes.transform.Find("TextTopData2").GetComponent<Text>();
+						Text TextTopData3 = gameDes.transform.Find("TextTopData3").GetComponent<Text>();
+						Text TextTopData4 = gameDes.transform.Find("TextTopData4").GetComponent<Text>();
 						TextTopData2.text = i.playerName;
 						TextTopData3.text = i.weight_HK.ToString();
 						int hour = i.timeSpend_HK.Get() / 3600;
@@ -527,10 +527,10 @@ public class bmob_con : MonoBehaviour
 						top4Num++;
 						GameObject gameDes = Instantiate(HeiKengTopButtonPerfab);
 						gameDes.transform.SetParent(GameObject.Find("HeiKengTopprent4").transform, false);
-						Text TextTopData1 = gameDes.transform.Find("TextTopData1").GetComponent<Text>() as Text;
-						Text TextTopData2 = gameDes.transform.Find("TextTopData2").GetComponent<Text>() as Text;
-						Text TextTopData3 = gameDes.transform.Find("TextTopData3").GetComponent<Text>() as Text;
-						Text TextTopData4 = gameDes.transform.Find("TextTopData4").GetComponent<Text>() as Text;
+						Text TextTopData1 = gameDes.transform.Find("TextTopData1").GetComponent<Text>();
+						Text TextTopData2 = gameDes.transform.Find("TextTopData2").GetComponent<Text>();
+						Text TextTopData3 = gameDes.transform.Find("TextTopData3").GetComponent<Text>();
+						Text TextTopData4 = gameDes.transform.Find("TextTopData4").GetComponent<Text>();
 						TextTopData2.text = i.playerName;
 						TextTopData3.text = i.weight_HK.ToString();
 						int hour = i.timeSpend_HK.Get() / 3600;
@@ -590,10 +590,10 @@ public class bmob_con : MonoBehaviour
 						top5Num++;
 						GameObject gameDes = Instantiate(HeiKengTopButtonPerfab);
 						gameDes.transform.SetParent(GameObject.Find("HeiKengTopprent5").transform, false);
-						Text TextTopData1 = gameDes.transform.Find("TextTopData1").GetComponent<Text>() as Text;
-						Text TextTopData2 = gameDes.transform.Find("TextTopData2").GetComponent<Text>() as Text;
-						Text TextTopData3 = gameDes.transform.Find("TextTopData3").GetComponent<Text>() as Text;
-						Text TextTopData4 = gameDes.transform.Find("TextTopData4").GetComponent<Text>() as Text;
+						Text TextTopData1 = gameDes.transform.Find("TextTopData1").GetComponent<Text>();
+						Text TextTopData2 = gameDes.transform.Find("TextTopData2").GetComponent<Text>();
+						Text TextTopData3 = gameDes.transform.Find("TextTopData3").GetComponent<Text>();
+						Text TextTopData4 = gameDes.transform.Find("TextTopData4").GetComponent<Text>();
 						TextTopData2.text = i.playerName;
 						TextTopData3.text = i.weight_HK.ToString();
 						int hour = i.timeSpend_HK.Get() / 3600;
@@ -740,8 +740,8 @@ public class bmob_con : MonoBehaviour
 	public void Login()
 	{
 		print("进入login");
-		Text Text_login_user = GameObject.Find("Text_login_user").GetComponent<Text>() as Text;
-		Text Text_login_password = GameObject.Find("Text_login_password").GetComponent<Text>() as Text;
+		Text Text_login_user = GameObject.Find("Text_login_user").GetComponent<Text>();
+		Text Text_login_password = GameObject.Find("Text_login_password").GetComponent<Text>();
 		Bmob.Login<MyBmobUser>(Text_login_user.text, Text_login_password.text, (resp, exception) =>
 			{
 
@@ -1177,7 +1177,7 @@ public class bmob_con : MonoBehaviour
 	//重置密码功能方法
 	public void ResetPassword()
 	{
-		Text Text_ResetPassword_email = GameObject.Find("Text_ResetPassword_email").GetComponent<Text>() as Text;
+		Text Text_ResetPassword_email = GameObject.Find("Text_ResetPassword_email").GetComponent<Text>();
 
 		Bmob.Reset(Text_ResetPassword_email.text, (resp, exception) =>
 					{
@@ -1203,7 +1203,7 @@ public class bmob_con : MonoBehaviour
 		GameObject piaobox = Instantiate(piao_box_fab, new Vector3(0, 0, 0), transform.rotation) as GameObject;
 		piaobox.transform.parent = GameObject.Find("gold_pos").transform;
 
-		Text Text_piao_box1 = GameObject.Find("Text_piao_box 1").GetComponent<Text>() as Text;
+		Text Text_piao_box1 = GameObject.Find("Text_piao_box 1").GetComponent<Text>();
 		Text_piao_box1.transform.parent = piaobox.transform;
 		Text_piao_box1.text = str;
 	}
@@ -1482,16 +1482,16 @@ public class bmob_con : MonoBehaviour
 		Debug.Log("进入logingoodBmobUser.CurrentUser@"+ BmobUser.CurrentUser + "user_string@" + user_string);
 		if (GameObject.Find("logingood"))
 		{
-			Text Text_logingoodzt = GameObject.Find("Text_logingoodzt").GetComponent<Text>() as Text;
-			Text Text_logingoodname = GameObject.Find("Text_logingoodname").GetComponent<Text>() as Text;
-			Text Text_logingoodwight = GameObject.Find("Text_logingoodwight").GetComponent<Text>() as Text;
-			Text Text_logingoodlevel = GameObject.Find("Text_logingoodlevel").GetComponent<Text>() as Text;
-			Text Text_logingoodgold = GameObject.Find("Text_logingoodgold").GetComponent<Text>() as Text;
-			Text Text_logingooddiamond = GameObject.Find("Text_logingooddiamond").GetComponent<Text>() as Text;
-			Text Text_logingoodtili = GameObject.Find("Text_logingoodtili").GetComponent<Text>() as Text;
-			Text Text_logingoodfishnum = GameObject.Find("Text_logingoodfishnum").GetComponent<Text>() as Text;
+			Text Text_logingoodzt = GameObject.Find("Text_logingoodzt").GetComponent<Text>();
+			Text Text_logingoodname = GameObject.Find("Text_logingoodname").GetComponent<Text>();
+			Text Text_logingoodwight = GameObject.Find("Text_logingoodwight").GetComponent<Text>();
+			Text Text_logingoodlevel = GameObject.Find("Text_logingoodlevel").GetComponent<Text>();
+			Text Text_logingoodgold = GameObject.Find("Text_logingoodgold").GetComponent<Text>();
+			Text Text_logingooddiamond = GameObject.Find("Text_logingooddiamond").GetComponent<Text>();
+			Text Text_logingoodtili = GameObject.Find("Text_logingoodtili").GetComponent<Text>();
+			Text Text_logingoodfishnum = GameObject.Find("Text_logingoodfishnum").GetComponent<Text>();
 
-			Text Text_logingoodmail = GameObject.Find("Text_logingoodmail").GetComponent<Text>() as Text;
+			Text Text_logingoodmail = GameObject.Find("Text_logingoodmail").GetComponent<Text>();
 
 			if (Global.instance.isLogin)
 			{
@@ -1641,7 +1641,7 @@ public class bmob_con : MonoBehaviour
 		Debug.Log("截取后的版本号" + sArray[1] + "更新地址为" + sArray1[1]+ "QZGXArray[1]:"+ QZGXArray[1]);
 		if (SceneManager.GetActiveScene().buildIndex == 0)
 		{
-			Button QZGXButton = GameObject.Find("Canvas").gameObject.transform.Find("bmob_login/logingood/QZGXButton").GetComponent<Button>() as Button;
+			Button QZGXButton = GameObject.Find("Canvas").gameObject.transform.Find("bmob_login/logingood/QZGXButton").GetComponent<Button>();
 
 			if (QZGXArray[1] == "0")
 			{
@@ -1886,7 +1886,7 @@ public class bmob_con : MonoBehaviour
 				Panel_top = Instantiate(Panel_topPerfab);
 				Panel_top.transform.SetParent(top_pos.transform, false);
 				top_pos.SetActive(true);
-				Text Text_myscore = GameObject.Find("Text_myscore").GetComponent<Text>() as Text;
+				Text Text_myscore = GameObject.Find("Text_myscore").GetComponent<Text>();
 				Text_myscore.text = "我的排名:【" + mytopcount + "】，重量:" + myfishweight + "，条数:" + myfishcount;
 				if (myfishweight == null || myfishweight.Get() == 0)
 				{
@@ -1950,10 +1950,10 @@ public class bmob_con : MonoBehaviour
 							WeightTopData.name = "WeightTopData" + ii;
 
 
-							Text TextTopData1 = WeightTopData.transform.Find("TextTopData1").GetComponent<Text>() as Text;
-							Text TextTopData2 = WeightTopData.transform.Find("TextTopData2").GetComponent<Text>() as Text;
-							Text TextTopData3 = WeightTopData.transform.Find("TextTopData3").GetComponent<Text>() as Text;
-							Text TextTopData4 = WeightTopData.transform.Find("TextTopData4").GetComponent<Text>() as Text;
+							Text TextTopData1 = WeightTopData.transform.Find("TextTopData1").GetComponent<Text>();
+							Text TextTopData2 = WeightTopData.transform.Find("TextTopData2").GetComponent<Text>();
+							Text TextTopData3 = WeightTopData.transform.Find("TextTopData3").GetComponent<Text>();
+							Text TextTopData4 = WeightTopData.transform.Find("TextTopData4").GetComponent<Text>();
 
 							TextTopData1.text = ii.ToString();
 							TextTopData2.text = i.playerName;
@@ -2008,10 +2008,10 @@ public class bmob_con : MonoBehaviour
 
 
 
-							Text TextTopData1 = WeightTopData.transform.Find("TextTopData1").GetComponent<Text>() as Text;
-							Text TextTopData2 = WeightTopData.transform.Find("TextTopData2").GetComponent<Text>() as Text;
-							Text TextTopData3 = WeightTopData.transform.Find("TextTopData3").GetComponent<Text>() as Text;
-							Text TextTopData4 = WeightTopData.transform.Find("TextTopData4").GetComponent<Text>() as Text;
+							Text TextTopData1 = WeightTopData.transform.Find("TextTopData1").GetComponent<Text>();
+							Text TextTopData2 = WeightTopData.transform.Find("TextTopData2").GetComponent<Text>();
+							Text TextTopData3 = WeightTopData.transform.Find("TextTopData3").GetComponent<Text>();
+							Text TextTopData4 = WeightTopData.transform.Find("TextTopData4").GetComponent<Text>();
 
 							TextTopData1.text = ii.ToString();
 							TextTopData2.text = i.playerName;
@@ -2051,10 +2051,10 @@ public class bmob_con : MonoBehaviour
 
 			WeightTopData[i].transform.localScale = new Vector3(1, 1, 1);
 
-			Text TextTopData1 = WeightTopData[i].transform.Find("TextTopData1").GetComponent<Text>() as Text;
-			Text TextTopData2 = WeightTopData[i].transform.Find("TextTopData2").GetComponent<Text>() as Text;
-			Text TextTopData3 = WeightTopData[i].transform.Find("TextTopData3").GetComponent<Text>() as Text;
-			Text TextTopData4 = WeightTopData[i].transform.Find("TextTopData4").GetComponent<Text>() as Text;
+			Text TextTopData1 = WeightTopData[i].transform.Find("TextTopData1").GetComponent<Text>();
+			Text TextTopData2 = WeightTopData[i].transform.Find("TextTopData2").GetComponent<Text>();
+			Text TextTopData3 = WeightTopData[i].transform.Find("TextTopData3").GetComponent<Text>();
+			Text TextTopData4 = WeightTopData[i].transform.Find("TextTopData4").GetComponent<Text>();
 
 			if (TextTopData2.text != "111111")
 			{
@@ -2082,10 +2082,10 @@ public class bmob_con : MonoBehaviour
 
 			WeightTopData[i].transform.localScale = new Vector3(1, 1, 1);
 
-			Text TextTopData1 = WeightTopData[i].transform.Find("TextTopData1").GetComponent<Text>() as Text;
-			Text TextTopData2 = WeightTopData[i].transform.Find("TextTopData2").GetComponent<Text>() as Text;
-			Text TextTopData3 = WeightTopData[i].transform.Find("TextTopData3").GetComponent<Text>() as Text;
-			Text TextTopData4 = WeightTopData[i].transform.Find("TextTopData4").GetComponent<Text>() as Text;
+			Text TextTopData1 = WeightTopData[i].transform.Find("TextTopData1").GetComponent<Text>();
+			Text TextTopData2 = WeightTopData[i].transform.Find("TextTopData2").GetComponent<Text>();
+			Text TextTopData3 = WeightTopData[i].transform.Find("TextTopData3").GetComponent<Text>();
+			Text TextTopData4 = WeightTopData[i].transform.Find("TextTopData4").GetComponent<Text>();
 			TextTopData1.text = i.ToString();
 			TextTopData2.text = WeightTopDatasArray3[k - 3];
 

@@ -4,7 +4,7 @@ public class fishitemtest : MonoBehaviour {
     public GameObject perfabtest;
 	// Use this for initialization
 	void Start () {
-        GameObject gbj = (GameObject)Instantiate(perfabtest);
+        GameObject gbj = Instantiate(perfabtest);
         gbj.transform.parent =  GameObject.Find("shuichi_pos").transform;
 
 	}

@@ -44,7 +44,7 @@ public class heikeng_pos : MonoBehaviour
 			return;
 		}
 		
-		GameObject heikeng = Instantiate(PrefabHeiKeng) as GameObject;
+		GameObject heikeng = Instantiate(PrefabHeiKeng);
 		heikeng.name = "heikeng";
 		heikeng.transform.SetParent(transform, false);
 		
@@ -82,7 +82,7 @@ public class heikeng_pos : MonoBehaviour
 		if (parentHeiKengTop.transform.childCount==0)
 		{
 			
-			GameObject HeiKengTop = Instantiate(HeiKengTopPrefab) as GameObject;
+			GameObject HeiKengTop = Instantiate(HeiKengTopPrefab);
 			
 			HeiKengTop.transform.SetParent(parentHeiKengTop.transform , false);
 			HeiKengTop.name = "HeiKengTop";

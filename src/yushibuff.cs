@@ -101,12 +101,12 @@ public class yushibuff : MonoBehaviour {
 		if(shopGoods18.IsSelect==1){ shopbuff.GanBuff=0.46f; }
 		if(shopGoods19.IsSelect==1){ shopbuff.GanBuff=0.49f; }
 		if(shopGoods20.IsSelect==1){ shopbuff.GanBuff=0.52f;
-			shopbuff.GanUpBuff=0.03f*(float)shopGoods20.Count;
+			shopbuff.GanUpBuff=0.03f*shopGoods20.Count;
 			shopbuff.GanBuff=shopbuff.GanBuff+shopbuff.GanUpBuff;
 			Debug.Log("shopGoods20.GanBuff@"+shopGoods20.GanBuff+"shopbuff.GanBuff@"+shopbuff.GanBuff);
 		}
 		if(shopGoods21.IsSelect==1){ shopbuff.GanBuff=0.55f;
-			shopbuff.GanUpBuff=0.003f*(float)shopGoods21.Count;
+			shopbuff.GanUpBuff=0.003f*shopGoods21.Count;
 			shopbuff.GanBuff+=shopbuff.GanUpBuff;
 			Debug.Log("shopbuff.GanUpBuff@"+shopbuff.GanUpBuff+"shopbuff.GanBuff@"+shopbuff.GanBuff);
 		}
@@ -1624,7 +1624,7 @@ public class yushibuff : MonoBehaviour {
 			Debug.Log("DaoJu[limit]上@"+ID);
 			Debug.Log("DaoJu[limit].id===================@"+ItemTable[limit].id);
 			if ((ID >= 1001) && (ID <= 1011)||(ID>=1021)&&(ID<=1031)||(ID>=1037)&&(ID<=1043)||(ID>=1049)&&(ID<=1064)) {
-				this.YuerList = Instantiate(YuerListPrefab) as GameObject;
+				this.YuerList = Instantiate(YuerListPrefab);
 				if ((ID >= 1001) && (ID <= 1011)){
 					this.YuerList.transform.SetParent(ListObj1.transform);
 				}
@@ -2107,7 +2107,7 @@ public class yushibuff : MonoBehaviour {
 			Text TextUp = ButtonList20.transform.Find ("TextUp").GetComponent<Text> ();
 			TextUp.text = "+" + shopGoods20.Count;
 			Text Textcon20 = GameObject.Find("Textcon20").GetComponent<Text> ();
-			Textcon20.text = "名贵桐木为材，优美细腻，尽显自然脉动(鲀杀,力量×"+(0.03f * (float)(shopGoods20.Count)+5.2f)*100+"%)";
+			Textcon20.text = "名贵桐木为材，优美细腻，尽显自然脉动(鲀杀,力量×"+(0.03f * shopGoods20.Count+5.2f)*100+"%)";
 			GameObject.Find("ButtonList20").GetComponent<Image>().color=new Color(0f,150f/255,60f/255);
 			
 		} 
@@ -2125,7 +2125,7 @@ public class yushibuff : MonoBehaviour {
 			Text TextUp = ButtonList21.transform.Find ("TextUp").GetComponent<Text> ();
 			TextUp.text = "+" + shopGoods21.Count;
 			Text Textcon21 = GameObject.Find("Textcon21").GetComponent<Text> ();
-			Textcon21.text = "万里挑一原竹，数年工艺，一竿入魂。(秒杀VL5,力量×"+(0.03f * (float)(shopGoods21.Count)+5.5f)*100+"%)";
+			Textcon21.text = "万里挑一原竹，数年工艺，一竿入魂。(秒杀VL5,力量×"+(0.03f * shopGoods21.Count+5.5f)*100+"%)";
 			GameObject.Find("ButtonList21").GetComponent<Image>().color=new Color(0f,150f/255,60f/255);
 			Debug.Log("shopGoods21.GanBuff@"+shopGoods21.GanBuff);
 
