@@ -45,8 +45,7 @@ public class DHK_OK : MonoBehaviour {
         // every child under DHK_Pos is removed.
         for (int i = 0; i < GameObject.Find("DHK_Pos").transform.childCount; i++)
         {
-            GameObject obj = GameObject.Find("DHK_Pos").transform.GetChild(i).gameObject;
-            Destroy(obj);
+            Destroy(GameObject.Find("DHK_Pos").transform.GetChild(i).gameObject);
         }
     }
 }

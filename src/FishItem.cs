@@ -374,26 +374,20 @@ public class FishItem : MonoBehaviour
     //将两个日期时间相减进行
     private string DateDiff(DateTime DateTime1, DateTime DateTime2)
     {
-        string dateDiff = null;
         TimeSpan ts = DateTime1.Subtract(DateTime2).Duration();
-        dateDiff = ts.Days.ToString() + "天" + ts.Hours.ToString() + "小时" + ts.Minutes.ToString() + "分";
-        return dateDiff;
+        return ts.Days.ToString() + "天" + ts.Hours.ToString() + "小时" + ts.Minutes.ToString() + "分";
     }
 
     private int DateDiffDay(DateTime DateTime1, DateTime DateTime2)
     {
-        string dateDiff = null;
         TimeSpan ts = DateTime1.Subtract(DateTime2).Duration();
-        dateDiff = ts.Days.ToString();
-        return int.Parse(dateDiff);
+        return ts.Days;
     }
 
     private string DateDiffHour(DateTime DateTime1, DateTime DateTime2)
     {
-        string dateDiff = null;
         TimeSpan ts = DateTime1.Subtract(DateTime2).Duration();
-        dateDiff = (ts.Days * 24 + ts.Hours).ToString() + "小时" + ts.Minutes.ToString() + "分";
-        return dateDiff;
+        return (ts.Days * 24 + ts.Hours).ToString() + "小时" + ts.Minutes.ToString() + "分";
     }
 
     public bool FZBDateDiffHour(DateTime DateTime1, DateTime DateTime2)
@@ -412,16 +406,12 @@ public class FishItem : MonoBehaviour
 
     private int DateDiffMinute(DateTime DateTime1, DateTime DateTime2)
     {
-        string dateDiff = null;
         TimeSpan ts = DateTime1.Subtract(DateTime2).Duration();
-        dateDiff = (ts.Days * 24 * 60 + ts.Hours * 60 + ts.Minutes).ToString();
-
-        return int.Parse(dateDiff);
+        return ts.Days * 24 * 60 + ts.Hours * 60 + ts.Minutes;
     }
     private int DateCompare(DateTime DateTime1, DateTime DateTime2)
     {
-        int compareValue = DateTime.Compare(DateTime1, DateTime2);
-        return compareValue;
+        return DateTime.Compare(DateTime1, DateTime2);
     }
 
     public void ButtonClick(string str)
@@ -434,8 +424,7 @@ public class FishItem : MonoBehaviour
 
         Debug.Log("水箱BUTTON点击@" + str);
 
-        string s = str;
-        string[] sArray = s.Split(new string[] { "[", "]" }, System.StringSplitOptions.RemoveEmptyEntries);//fishName[2]
+        string[] sArray = str.Split(new string[] { "[", "]" }, System.StringSplitOptions.RemoveEmptyEntries);//fishName[2]
 
         int int_i = int.Parse(sArray[1]);
         Debug.Log("int.Parse(sArray[1])" + int_i + fish[int_i].StoreCount);
@@ -450,8 +439,7 @@ public class FishItem : MonoBehaviour
 
         //在父物体R_box下面找到水池
         GameObject shuichiTest = GameObject.Find("shuxiangall");
-        GameObject shuichiAllImage = shuichiTest.transform.Find("chuichimessagebox").gameObject;
-        shuichiAllImage.SetActive(true);
+        shuichiTest.transform.Find("chuichimessagebox").gameObject.SetActive(true);
 
         //根据编号，修改图片
         Image shuichi_FishImage = shuichiTest.transform.Find("chuichimessagebox/Image/fishImage").GetComponent<Image>();
@@ -759,8 +747,7 @@ public class FishItem : MonoBehaviour
         Debug.Log("进入ReadFishItemListInfo子程序");
 
         //格式："1.angel|10|60[换行]2.ailong|30|120[换行]3.ashi|45|240[换行]"
-        string shuichiCountData = listinfo.ToString();
-        string[] itemStrArray = shuichiCountData.Split('\n');
+        string[] itemStrArray = listinfo.ToString().Split('\n');
         Debug.Log("itemStrArray@" + itemStrArray);
         foreach (string itemStr in itemStrArray)
         {

@@ -507,27 +507,21 @@ public class FishingGame : MonoBehaviour
 			if (i > var_levelnow_int)
 			{
 				Image img = GameObject.Find("guanqia" + i).GetComponent<Image>();
-				System.Object s = Resources.Load("anniu2", typeof(Sprite));
-				Sprite texture = s as Sprite;
-				img.sprite = texture;
+				img.sprite = Resources.Load("anniu2", typeof(Sprite)) as Sprite;
 				Button but = GameObject.Find("guanqia" + i).GetComponent<Button>();
 				but.interactable = false;
 			}
 			if (i == var_levelnow_int)
 			{
 				Image img = GameObject.Find("guanqia" + i).GetComponent<Image>();
-				System.Object s = Resources.Load("anniu1", typeof(Sprite));
-				Sprite texture = s as Sprite;
-				img.sprite = texture;
+				img.sprite = Resources.Load("anniu1", typeof(Sprite)) as Sprite;
 				Button but = GameObject.Find("guanqia" + i).GetComponent<Button>();
 				but.interactable = true;
 			}
 			if (i < var_levelnow_int)
 			{
 				Image img = GameObject.Find("guanqia" + i).GetComponent<Image>();
-				System.Object s = Resources.Load("anniu3", typeof(Sprite));
-				Sprite texture = s as Sprite;
-				img.sprite = texture;
+				img.sprite = Resources.Load("anniu3", typeof(Sprite)) as Sprite;
 				Button but = GameObject.Find("guanqia" + i).GetComponent<Button>();
 				but.interactable = true;
 			}
@@ -536,9 +530,7 @@ public class FishingGame : MonoBehaviour
 		{
 			var_levelnow_int = 1;
 			Image img = GameObject.Find("guanqia1").GetComponent<Image>();
-			System.Object s = Resources.Load("anniu1", typeof(Sprite));
-			Sprite texture = s as Sprite;
-			img.sprite = texture;
+			img.sprite = Resources.Load("anniu1", typeof(Sprite)) as Sprite;
 			Button but = GameObject.Find("guanqia1").GetComponent<Button>();
 			but.interactable = true;
 		}
@@ -637,8 +629,7 @@ public class FishingGame : MonoBehaviour
 		{
 			GuanQia[i] = new GuanQiaInfo();
 		}
-		string s = guanqiainfo.ToString();
-		string[] mystring = s.Split('\n');
+		string[] mystring = guanqiainfo.ToString().Split('\n');
 		foreach (string s2 in mystring)
 		{
 
@@ -744,8 +735,7 @@ public class FishingGame : MonoBehaviour
 		{
 			fishZero[i] = new FishZero();
 		}
-		string s = fishzero.ToString();
-		string[] mystring = s.Split('\n');
+		string[] mystring = fishzero.ToString().Split('\n');
 		int numi = 0;
 		foreach (string s2 in mystring)
 		{
@@ -765,8 +755,7 @@ public class FishingGame : MonoBehaviour
 	void ReadFishObj()
 	{
 		Debug.Log("进入ReadFishObj,给鱼赋值");
-		string s = fishobjinfo.ToString();
-		string[] mystring = s.Split('\n');
+		string[] mystring = fishobjinfo.ToString().Split('\n');
 		int numi = 0;
 		foreach (string s2 in mystring)
 		{
@@ -956,7 +945,6 @@ public class FishingGame : MonoBehaviour
 	}
 	private void scload()
 	{
-		int i = 1;
 		var_sc_yunum = new int[25];
 		//给var_sc_yunum赋值，这样新用户第一次调用不会崩溃
 		var_sc_yunum[7] = 10; var_sc_yunum[8] = 5; var_sc_yunum[9] = 0;
@@ -967,8 +955,7 @@ public class FishingGame : MonoBehaviour
 		//对商城面板的灯泡赋值
 		if (GameObject.Find("ylGameObject"))
 		{
-			i = 1;
-			for (; i < 25; i++)
+			for (int i = 1; i < 25; i++)
 			{
 				var_sc_yunum[i] = PlayerPrefs.GetInt("var_sc_yunum[" + i + "]");
 				GameObject.Find("scyu" + i.ToString() + "Text 1").GetComponent<Text>().text = var_sc_yunum[i].ToString();
@@ -1261,8 +1248,7 @@ public class FishingGame : MonoBehaviour
 		Debug.Log("进入guanQiaJiShuan");
 		//用txt文件读取的方式生成热更新关卡数。
 		var_level_num_exp = new int[201];
-		string s = ExpTxt.ToString();
-		string[] mystring = s.Split('\n');
+		string[] mystring = ExpTxt.ToString().Split('\n');
 		foreach (string s2 in mystring)
 		{
 			string[] text = s2.Split('|');
@@ -1304,8 +1290,7 @@ public class FishingGame : MonoBehaviour
 	}
 	private void FishObjectCreate()
 	{
-		string s = fishobjinfo.ToString();
-		string[] mystring = s.Split('\n');
+		string[] mystring = fishobjinfo.ToString().Split('\n');
 		int numi = 0;
 		foreach (string s2 in mystring)
 		{
@@ -1338,8 +1323,7 @@ public class FishingGame : MonoBehaviour
 	/// <param name="varfishobj"></param>
 	public void FishInit(GameObject varfishobj)
 	{
-		string s2 = varfishobj.name;
-		string[] text = s2.Split('_');
+		string[] text = varfishobj.name.Split('_');
 		int numi = int.Parse(text[2]);
 		Debug.Log("进入FishInit初始化程序，传过来的值为======@" + varfishobj + varfishobj.name + varfishobj + "numi:" + numi);
 		if (GamesManager.Instance.AgainFishObjBool == false)
@@ -2148,8 +2132,7 @@ public class FishingGame : MonoBehaviour
 
 	private int DateCompare(DateTime DateTime1, DateTime DateTime2)
 	{
-		int returnValue = DateTime.Compare(DateTime1, DateTime2);
-		return returnValue;
+		return DateTime.Compare(DateTime1, DateTime2);
 
 	}
 	/// <summary>
@@ -2281,18 +2264,13 @@ public class FishingGame : MonoBehaviour
 	}
 	private string DateDiff_day(DateTime DateTime1, DateTime DateTime2)
 	{
-		string dateDiff = null;
-
 		TimeSpan ts = DateTime1.Subtract(DateTime2).Duration();
-		dateDiff = ts.Days.ToString();
-		return dateDiff;
+		return ts.Days.ToString();
 	}
-	private string DateDiff_hours(DateTime DateTime11, DateTime DateTime22)
+	private string DateDiff_hours(DateTime DateTime1, DateTime DateTime2)
 	{
-		string dateDiff = null;
-		TimeSpan ts3 = DateTime11.Subtract(DateTime22).Duration();
-		dateDiff = ts3.Hours.ToString();
-		return dateDiff;
+		TimeSpan ts = DateTime1.Subtract(DateTime2).Duration();
+		return ts.Hours.ToString();
 	}
 
 	public void PayButtonClick(int num)

@@ -101,7 +101,7 @@ public class GameStart
 
 		GameObject DHK_Pos = Obj("DHK_Pos");
 		Obj("gold_pos");
-		GameObject shop_pos = Obj("shop_pos");
+		Obj("shop_pos");
 		// Shown at the end of the build, so that the scene's own yushibuff does not hide its shop button.
 		GameObject top_tanchu = Obj("top_tanchu", null, false);
 		top_tanchu.AddComponent<PlayMakerFSM>();
@@ -319,7 +319,7 @@ public class GameStart
 		Obj("cloud").AddComponent<cloud>();
 		Obj("bird").AddComponent<bird>();
 		GameObject mainObj = Obj("MainManager");
-		GameObject bg_pos = Obj("bg_pos");
+		Obj("bg_pos");
 		MainManager main = mainObj.AddComponent<MainManager>();
 		for (int i = 1; i <= 11; i++)
 			typeof(MainManager).GetField("bgprefab" + i).SetValue(main, Obj("bg" + i, prefabs));

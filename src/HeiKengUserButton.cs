@@ -20,16 +20,13 @@ public class HeiKengUserButton : MonoBehaviour
 
     public void userClick()
     { 
-        string str = this.name;
-
-        string[] HeiKengButtonArray = str.Split('_');
+        string[] HeiKengButtonArray = this.name.Split('_');
         if(HeiKengButtonArray.Length > 3)
         {
             print("第一名被点击"+ HeiKengButtonArray);
-            string HeiKengButton50Date = HeiKengButtonArray[0];
+            string HeiKengButtonObjectId = HeiKengButtonArray[0];
             string HeiKengButtonGcObject = HeiKengButtonArray[1];//ok
             string HeiKengButtonincludeBonus = HeiKengButtonArray[2];//ok
-            string HeiKengButtonincludeBonusGold = HeiKengButtonArray[3];//ok
 
             string BendiGCObject = PlayerPrefs.GetString("GCObjectNet");
 
@@ -37,9 +34,9 @@ public class HeiKengUserButton : MonoBehaviour
             {
                 print("可以领取，下面进行领取，坑冠奖励可于第二天24小时内领取");
 
-                if (bmob_convar.isNetAndLoginGood() && HeiKengButton50Date != string.Empty)
+                if (bmob_convar.isNetAndLoginGood() && HeiKengButtonObjectId != string.Empty)
                 {
-                    bmob_convar.UpdateHeiKengTAbleIsGetBonus(HeiKengButton50Date, () =>
+                    bmob_convar.UpdateHeiKengTAbleIsGetBonus(HeiKengButtonObjectId, () =>
                     {
                         GetComponent<Button>().interactable = false;
 

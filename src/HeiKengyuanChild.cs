@@ -13,14 +13,7 @@ public class HeiKengyuanChild : MonoBehaviour
         blvar = GameObject.Find("bj1").GetComponent<FishingGame>();
         HeiKengControllervar = GameObject.Find("heikeng").GetComponent<HeiKengController>();
 
-        string str;
-
-        str = this.name;
-
-
-        string[] NumArray;
-        NumArray = str.Split('_');
-        num = int.Parse(NumArray[1]);
+        num = int.Parse(this.name.Split('_')[1]);
     }
 
     void Update()

@@ -52,8 +52,7 @@ public class MainManager : MonoBehaviour {
 		for (int a= 0;a< GameObject.Find("bg_pos").transform.childCount ;a++){
 			//遍历 选中物体中的所有子物体 ，逐个销毁
 
-			var Target = GameObject.Find("bg_pos").transform.GetChild(a).gameObject ;
-			Object.Destroy(Target);;
+			Object.Destroy(GameObject.Find("bg_pos").transform.GetChild(a).gameObject);
 		}
 
 		// The ranges do not overlap, so at most one branch fires. For example, level 18 falls in

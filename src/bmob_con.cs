@@ -79,7 +79,6 @@ public class bmob_con : MonoBehaviour
 		BmobDebug.level = cn.bmob.tools.BmobDebug.Level.TRACE;
 
 		Bmob = this.gameObject.GetComponent<BmobUnity>();
-		BmobUser current = BmobUser.CurrentUser;
 
 		NetTest();
 	}
@@ -233,7 +232,6 @@ public class bmob_con : MonoBehaviour
 	//服务器里面排行记录
 	public void UpDateHeiKengTable(int levelNum)
 	{
-		bool isbool = false;
 		BmobGameObject game = new BmobGameObject();
 
 		game.playerName = BmobUser.CurrentUser.username;
@@ -251,12 +249,10 @@ public class bmob_con : MonoBehaviour
 					if (exception != null)
 					{
 						print("保存失败, 失败原因为： " + exception.Message);
-						isbool = false;
 					}
 					else
 					{
 						print("黑坑数据上传成功：" + resp.ToString());
-						isbool = true;
 					}
 				});
 		print("程序返回BOOL程序返回");
@@ -690,7 +686,7 @@ public class bmob_con : MonoBehaviour
 		game.fzbLog = blvar.fzbLog;
 		print("UpdateFZBLog:" + blvar.fzbLog);
 		GCObjectNet = PlayerPrefs.GetString("GCObjectNet");
-		Bmob.Update("GameScore", GCObjectNet, game, (resp, exception) =>
+		Bmob.Update(TABLENAMEGameScore, GCObjectNet, game, (resp, exception) =>
 		{
 			if (exception != null)
 			{
@@ -1158,8 +1154,7 @@ public class bmob_con : MonoBehaviour
 			else
 			{
 				List<BmobGameObject> obj = resp.results;
-				BmobInt count = resp.count;
-				print("满足条件的对象个数为： " + count.Get());
+				print("满足条件的对象个数为： " + resp.count.Get());
 				foreach (BmobGameObject i in obj)
 				{
 					print("获取的对象为： " + i);
@@ -1274,8 +1269,7 @@ public class bmob_con : MonoBehaviour
 				List<BmobGameObject> objs = resp.results;
 				foreach (BmobGameObject i in objs)
 				{
-					BmobInt count = resp.count;
-					print("满足条件的对象个数为： " + count.Get());
+					print("满足条件的对象个数为： " + resp.count.Get());
 					print("获取的对象为： " + i.ToString());
 
 					objid = i.objectId;
@@ -1829,10 +1823,9 @@ public class bmob_con : MonoBehaviour
 		GameObject Canvas = GameObject.Find("Canvas");
 		GameObject loading = Canvas.transform.Find("Panel_loading").gameObject;
 		loading.SetActive(true);
-		string TABLE_NAME = "GameScore";
 
 
-		Bmob.Get<BmobGameObject>(TABLE_NAME, PlayerPrefs.GetString("objid"), (resp, exception) =>
+		Bmob.Get<BmobGameObject>(TABLENAMEGameScore, PlayerPrefs.GetString("objid"), (resp, exception) =>
 		{
 			if (exception != null)
 			{
@@ -1860,7 +1853,7 @@ public class bmob_con : MonoBehaviour
 		query.WhereGreaterThan("var_fishweight_int", myfishweight);
 		query.Count();
 		query.Limit(0);
-		Bmob.Find<BmobGameObject>("GameScore", query, (resp, exception) =>
+		Bmob.Find<BmobGameObject>(TABLENAMEGameScore, query, (resp, exception) =>
 		{
 			if (exception != null)
 			{
@@ -1927,7 +1920,7 @@ public class bmob_con : MonoBehaviour
 
 
 
-		Bmob.Find<BmobGameObject>("GameScore", query, (resp, exception) =>
+		Bmob.Find<BmobGameObject>(TABLENAMEGameScore, query, (resp, exception) =>
 				{
 					if (exception != null)
 					{
@@ -1981,7 +1974,7 @@ public class bmob_con : MonoBehaviour
 		query.Limit(50);
 		query.WhereGreaterThan("var_fishnum_int", 5000);
 
-		Bmob.Find<BmobGameObject>("GameScore", query, (resp, exception) =>
+		Bmob.Find<BmobGameObject>(TABLENAMEGameScore, query, (resp, exception) =>
 				{
 					if (exception != null)
 					{

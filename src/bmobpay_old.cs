@@ -51,9 +51,7 @@ public class bmobpay_old : MonoBehaviour
         }
         else
         {
-            GameObject ob = GameObject.Find("PanelPay");
-
-            GameObject pan = ob.transform.Find("dhk_ok_pay").gameObject;
+            GameObject pan = GameObject.Find("PanelPay").transform.Find("dhk_ok_pay").gameObject;
             pan.SetActive(true);
             GameObject.Find("OkDhkTextshop").GetComponent<Text>().text = "支付失败,请重试";
         }
@@ -209,8 +207,7 @@ public class bmobpay_old : MonoBehaviour
         {
             if (!GameObject.Find("dhk_ok_installWXPlugin"))
             {
-                GameObject ob = GameObject.Find("Canvas");
-                GameObject pan = ob.transform.Find("pay_pos/Canvas_pay/dhk_ok_installWXPlugin").gameObject;
+                GameObject pan = GameObject.Find("Canvas").transform.Find("pay_pos/Canvas_pay/dhk_ok_installWXPlugin").gameObject;
                 pan.SetActive(true);
             }
         }

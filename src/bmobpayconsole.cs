@@ -202,8 +202,7 @@ public class BmobPayConsole : MonoBehaviour {
 				blvar.open_xxk_piao2 ("ShowOkBox出错：" + var_num_int);
 			}
 		} else {
-			GameObject pp = GameObject.Find ("PanelPay");
-			GameObject go = pp.transform.Find ("dhk_ok_pay").gameObject;
+			GameObject go = GameObject.Find("PanelPay").transform.Find ("dhk_ok_pay").gameObject;
 			go.SetActive (true);
 			GameObject.Find ("OkDhkTextshop").GetComponent<Text> ().text = "支付失败,请重试";
 		}
@@ -439,8 +438,7 @@ public class BmobPayConsole : MonoBehaviour {
 		if(num==1&&vip[1]==0&&blvar.vipAllBuyMoney>=6)
 		{
 			Debug.Log("三条件符合！");
-			GameObject pp=GameObject.Find("PanelPay");
-			GameObject dhkVip=pp.transform.Find("dhk_vip_pay").gameObject;
+			GameObject dhkVip = GameObject.Find("PanelPay").transform.Find("dhk_vip_pay").gameObject;
 			dhkVip.SetActive(true);
 			vip[1]=1;
 			Text tt=GameObject.Find("OkTextVipTitle").GetComponent<Text>();
@@ -464,8 +462,7 @@ public class BmobPayConsole : MonoBehaviour {
 			Debug.Log("1被点击 三条件不符合！");
 			if(num==1 && vip[1]==0 && blvar.vipAllBuyMoney<6)
 			{
-				GameObject pp=GameObject.Find("PanelPay");
-				GameObject dhkVip=pp.transform.Find("dhk_vip_pay").gameObject;
+				GameObject dhkVip = GameObject.Find("PanelPay").transform.Find("dhk_vip_pay").gameObject;
 				dhkVip.SetActive(true);
 				Text t1=GameObject.Find("OkTextVip").GetComponent<Text>();
 				t1.text="充值钻石满6元领取";
@@ -479,8 +476,7 @@ public class BmobPayConsole : MonoBehaviour {
 			
 			Debug.Log("2被点击 三条件符合！");
 			
-			GameObject pp=GameObject.Find("PanelPay");
-			GameObject dhkVip=pp.transform.Find("dhk_vip_pay").gameObject;
+			GameObject dhkVip = GameObject.Find("PanelPay").transform.Find("dhk_vip_pay").gameObject;
 			dhkVip.SetActive(true);
 			
 			Text tt=GameObject.Find("OkTextVipTitle").GetComponent<Text>();
@@ -501,8 +497,7 @@ public class BmobPayConsole : MonoBehaviour {
 			Debug.Log("2被点击  三条件不符合！");
 			if(num==2 && vip[2]==0 && blvar.vipAllBuyMoney<29)
 			{
-				GameObject pp=GameObject.Find("PanelPay");
-				GameObject dhkVip=pp.transform.Find("dhk_vip_pay").gameObject;
+				GameObject dhkVip = GameObject.Find("PanelPay").transform.Find("dhk_vip_pay").gameObject;
 				dhkVip.SetActive(true);
 				Text t1=GameObject.Find("OkTextVip").GetComponent<Text>();
 				t1.text="充值钻石满29元领取";
@@ -516,8 +511,7 @@ public class BmobPayConsole : MonoBehaviour {
 		{
 			
 			Debug.Log("3被点击 三条件符合！");
-			GameObject pp=GameObject.Find("PanelPay");
-			GameObject dhkVip=pp.transform.Find("dhk_vip_pay").gameObject;
+			GameObject dhkVip = GameObject.Find("PanelPay").transform.Find("dhk_vip_pay").gameObject;
 			dhkVip.SetActive(true);
 			Text tt=GameObject.Find("OkTextVipTitle").GetComponent<Text>();
 			Text t3=GameObject.Find("OkTextVip").GetComponent<Text>();
@@ -538,8 +532,7 @@ public class BmobPayConsole : MonoBehaviour {
 			Debug.Log("3被点击 三条件不符合！");
 			if(num==3 && vip[3]==0 && blvar.vipAllBuyMoney<98)
 			{
-				GameObject pp=GameObject.Find("PanelPay");
-				GameObject dhkVip=pp.transform.Find("dhk_vip_pay").gameObject;
+				GameObject dhkVip = GameObject.Find("PanelPay").transform.Find("dhk_vip_pay").gameObject;
 				dhkVip.SetActive(true);
 				Text t3=GameObject.Find("OkTextVip").GetComponent<Text>();
 				t3.text="充值钻石满98元领取";
@@ -552,8 +545,7 @@ public class BmobPayConsole : MonoBehaviour {
 		{
 			
 			Debug.Log("4被点击 三条件符合！");
-			GameObject pp=GameObject.Find("PanelPay");
-			GameObject dhkVip=pp.transform.Find("dhk_vip_pay").gameObject;
+			GameObject dhkVip = GameObject.Find("PanelPay").transform.Find("dhk_vip_pay").gameObject;
 			dhkVip.SetActive(true);
 			
 			Text tt=GameObject.Find("OkTextVipTitle").GetComponent<Text>();
@@ -578,8 +570,7 @@ public class BmobPayConsole : MonoBehaviour {
 			if(num==4 && vip[4]==0 && blvar.vipAllBuyMoney<198)
 			{
 				
-				GameObject pp=GameObject.Find("PanelPay");
-				GameObject dhkVip=pp.transform.Find("dhk_vip_pay").gameObject;
+				GameObject dhkVip = GameObject.Find("PanelPay").transform.Find("dhk_vip_pay").gameObject;
 				dhkVip.SetActive(true);
 				Text t4=GameObject.Find("OkTextVip").GetComponent<Text>();
 				t4.text="充值钻石满198元领取";
@@ -591,8 +582,7 @@ public class BmobPayConsole : MonoBehaviour {
 		if (num == 5 && vip [5] == 0 && blvar.vipAllBuyMoney >= 500) {
 			
 			Debug.Log ("5被点击 三条件符合！");
-			GameObject pp = GameObject.Find ("PanelPay");
-			GameObject dhkVip = pp.transform.Find ("dhk_vip_pay").gameObject;
+			GameObject dhkVip = GameObject.Find("PanelPay").transform.Find ("dhk_vip_pay").gameObject;
 			dhkVip.SetActive (true);
 			
 			Text tt = GameObject.Find ("OkTextVipTitle").GetComponent<Text> ();
@@ -614,8 +604,7 @@ public class BmobPayConsole : MonoBehaviour {
 		} else {
 			Debug.Log ("5被点击 三条件不符合！" + num + vip [5] + blvar.vipAllBuyMoney);
 			if (num == 5 && vip [5] == 0 && blvar.vipAllBuyMoney < 500) {
-				GameObject pp = GameObject.Find ("PanelPay");
-				GameObject dhkVip = pp.transform.Find ("dhk_vip_pay").gameObject;
+				GameObject dhkVip = GameObject.Find("PanelPay").transform.Find ("dhk_vip_pay").gameObject;
 				dhkVip.SetActive (true);
 				Text t5 = GameObject.Find ("OkTextVip").GetComponent<Text> ();
 				t5.text = "充值钻石满500领取";
@@ -698,8 +687,7 @@ public class BmobPayConsole : MonoBehaviour {
 			blvar.var_ShuiChiMaxCount_int=40;
 		}
 		blvar.var_tilimax_int=30+blvar.var_level_num+blvar.var_tilimaxvip_int;
-		Text _va=GameObject.Find ("TexttiliMAX").GetComponent<Text>();
-		_va.text="/"+blvar.var_tilimax_int;
+		GameObject.Find ("TexttiliMAX").GetComponent<Text>().text="/"+blvar.var_tilimax_int;
 		
 	}
 	

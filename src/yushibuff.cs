@@ -839,8 +839,7 @@ public class yushibuff : MonoBehaviour {
 			} else {
 				myToggle5.interactable = true;
 				if (GameObject.Find ("ButtonList5") != null) {
-					GameObject tmpObj = GameObject.Find ("ButtonList5");
-					tmpObj.SetActive(false);
+					GameObject.Find ("ButtonList5").SetActive(false);
 				}
 			}
 			if (shopGoods6.Count < 1) {
@@ -849,8 +848,7 @@ public class yushibuff : MonoBehaviour {
 			} else {
 				myToggle6.interactable = true;
 				if (GameObject.Find ("ButtonList6") != null) {
-					GameObject tmpObj = GameObject.Find ("ButtonList6");
-					tmpObj.SetActive(false);
+					GameObject.Find ("ButtonList6").SetActive(false);
 				}
 			}
 			if (shopGoods7.Count < 1) {
@@ -859,8 +857,7 @@ public class yushibuff : MonoBehaviour {
 			} else {
 				myToggle7.interactable = true;
 				if (GameObject.Find ("ButtonList7") != null) {
-					GameObject tmpObj = GameObject.Find ("ButtonList7");
-					tmpObj.SetActive(false);
+					GameObject.Find ("ButtonList7").SetActive(false);
 				}
 			}
 			if (shopGoods8.Count < 1) {
@@ -869,8 +866,7 @@ public class yushibuff : MonoBehaviour {
 			} else {
 				myToggle8.interactable = true;
 				if (GameObject.Find ("ButtonList8") != null) {
-					GameObject tmpObj = GameObject.Find ("ButtonList8");
-					tmpObj.SetActive(false);
+					GameObject.Find ("ButtonList8").SetActive(false);
 				}
 			}
 			if (shopGoods9.Count < 1) {
@@ -879,8 +875,7 @@ public class yushibuff : MonoBehaviour {
 			} else {
 				myToggle9.interactable = true;
 				if (GameObject.Find ("ButtonList9") != null) {
-					GameObject tmpObj = GameObject.Find ("ButtonList9");
-					tmpObj.SetActive(false);
+					GameObject.Find ("ButtonList9").SetActive(false);
 				}
 			}
 			if (shopGoods16.Count < 1) {
@@ -889,8 +884,7 @@ public class yushibuff : MonoBehaviour {
 			} else {
 				myToggle16.interactable = true;
 				if (GameObject.Find ("ButtonList16") != null) {
-					GameObject tmpObj = GameObject.Find ("ButtonList16");
-					tmpObj.SetActive(false);
+					GameObject.Find ("ButtonList16").SetActive(false);
 				}
 			}
 			if (shopGoods17.Count < 1) {
@@ -899,8 +893,7 @@ public class yushibuff : MonoBehaviour {
 			} else {
 				myToggle17.interactable = true;
 				if (GameObject.Find ("ButtonList17") != null) {
-					GameObject tmpObj = GameObject.Find ("ButtonList17");
-					tmpObj.SetActive(false);
+					GameObject.Find ("ButtonList17").SetActive(false);
 				}
 			}
 			if (shopGoods18.Count < 1) {
@@ -909,8 +902,7 @@ public class yushibuff : MonoBehaviour {
 			} else {
 				myToggle18.interactable = true;
 				if (GameObject.Find ("ButtonList18") != null) {
-					GameObject tmpObj = GameObject.Find ("ButtonList18");
-					tmpObj.SetActive(false);
+					GameObject.Find ("ButtonList18").SetActive(false);
 				}
 			}
 			if (shopGoods19.Count < 1) {
@@ -919,8 +911,7 @@ public class yushibuff : MonoBehaviour {
 			} else {
 				myToggle19.interactable = true;
 				if (GameObject.Find ("ButtonList19") != null) {
-					GameObject tmpObj = GameObject.Find ("ButtonList19");
-					tmpObj.SetActive(false);
+					GameObject.Find ("ButtonList19").SetActive(false);
 				}
 			}
 			if (shopGoods20.Count < 1) {
@@ -1581,8 +1572,7 @@ public class yushibuff : MonoBehaviour {
 	//读取道具信息，并创建信息 
 	private void ReadDaoJuInfo(){
 		GamesManager.Instance.YuerSuoDing = false;
-		string info=this.DaoJuInfo.ToString();
-		string[] iteminfo=info.Split( '\n');//可以实现\n换行
+		string[] iteminfo=this.DaoJuInfo.ToString().Split( '\n');//可以实现\n换行
 		GameObject winObj1 = GameObject.Find ("shop_pos").transform.Find("Canvas_shop(Clone)").gameObject;
 		GameObject ListObj1=winObj1.transform.Find("box_yuer/list_yuer/shangpinger").gameObject;
 		GameObject ListObj2=winObj1.transform.Find("box_yuer/list_yuer/zhiwudanbai").gameObject;
@@ -2002,8 +1992,7 @@ public class yushibuff : MonoBehaviour {
 			Yuer4CloseButtonClick();
 			return;
 		}
-		GameObject Canvasget = GameObject.Find("Canvas_shop(Clone)");
-		Canvasget.transform.Find("YuerInfoBox/BuyBox").gameObject.SetActive(true);
+		GameObject.Find("Canvas_shop(Clone)").transform.Find("YuerInfoBox/BuyBox").gameObject.SetActive(true);
 		Text DiamondCounText1 =GameObject.Find("DiamondCounText1").GetComponent<Text>();
 		DiamondCounText1.text=(YuerDaoJu.diamondprice).ToString();
 		Text GoldCounText1 = GameObject.Find("GoldCounText1").GetComponent<Text>();
@@ -2051,8 +2040,7 @@ public class yushibuff : MonoBehaviour {
 		bmob_convar=GameObject.Find("bmob_con").GetComponent<bmob_con>();
 		bmob_convar.UpdateGame();
 		MonoBehaviour.print("BuyYuerConfirm:"+YuerDaoJu.big);
-		GameObject Canvasget = GameObject.Find("Canvas_shop(Clone)");
-		Canvasget.transform.Find("YuerInfoBox/BuyBox").gameObject.SetActive(false);
+		GameObject.Find("Canvas_shop(Clone)").transform.Find("YuerInfoBox/BuyBox").gameObject.SetActive(false);
 		ToggleSelect ();
 		blvar.open_xxk_piao2("开饵成功，库存" + shopGoods3.Count + "份");
 		MonoBehaviour.print("BuyYuerConfirm:"+YuerDaoJu.big);

@@ -43,7 +43,7 @@ namespace UnityEngine
 			if (original is GameObject g) return (T)(Object)g.CloneTree();
 			if (original is Component c)
 			{
-				var copy = c.gameObject.CloneTree(out var map);
+				c.gameObject.CloneTree(out var map);
 				return (T)map[c];
 			}
 			throw new ArgumentException("Instantiate: unsupported " + original);
