@@ -1333,7 +1333,7 @@ public class FishingGame : MonoBehaviour
 			GamesManager.Instance.BigMode = false;
 			GamesManager.Instance.HugeMode = false;
 			GamesManager.Instance.IsRare = false;
-			GamesManager.Instance.bigModeUpLevel = 0;
+			GamesManager.Instance.BigModeUpLevel = 0;
 			if (fishObjs[numi].WinFishName == "鹦鹉鱼" || fishObjs[numi].WinFishName == "刺尾鱼" || fishObjs[numi].WinFishName == "蓝绅鱼" || fishObjs[numi].WinFishName == "贵妇鱼" || fishObjs[numi].WinFishName == "金钱龟" || fishObjs[numi].WinFishName == "红鳟" || fishObjs[numi].WinFishName == "九斑刺魨" || fishObjs[numi].WinFishName == "锦鲤" || fishObjs[numi].WinFishName == "泪鱼" || fishObjs[numi].WinFishName == "花鲈" || fishObjs[numi].WinFishName == "刀鱼" || fishObjs[numi].WinFishName == "金钱鱼")
 			{
 				GamesManager.Instance.IsRare = true;

@@ -2,8 +2,7 @@
  * Holds the play state that lives across scenes: the level being played (NowLevel, 1 at first),
  * the lamp and bait-lock flags, VIP and rod flags, the fish kept for a paid retry, the big-fish
  * mode of the fish on the hook and its weight, and the local version numbers that bmob_con reads.
- * Instance is made with the class, so it is never null. bigModeUpLevel is the same value as
- * BigModeUpLevel under the spelling FishInit uses.
+ * Instance is made with the class, so it is never null.
  */
 using UnityEngine;
 
@@ -23,11 +22,6 @@ public class GamesManager {
 	public bool HugeMode;//巨大模式
 	public bool IsRare;//稀有鱼
 	public int BigModeUpLevel;//大鱼模式等级
-	public int bigModeUpLevel
-	{
-		get{return BigModeUpLevel;}
-		set{BigModeUpLevel = value;}
-	}
 	public bool isGan20;
 	public bool isGan21;
 	public bool isGan2021;
