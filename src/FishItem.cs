@@ -142,8 +142,8 @@ public class FishItem : MonoBehaviour
             go.name = "shuichi_item_clone[" + i + "]";
 
             //属性获取：鱼的名称、
-            Text FishNumber = go.transform.Find("Button/Text").GetComponent<Text>();
-            FishNumber.text = fish[i].Name;
+            Text FishNameText = go.transform.Find("Button/Text").GetComponent<Text>();
+            FishNameText.text = fish[i].Name;
 
             Text Textshow = go.transform.Find("Slider/Text").GetComponent<Text>();
             Text GoldShow = go.transform.Find("Texthoursgold").GetComponent<Text>();
@@ -154,7 +154,7 @@ public class FishItem : MonoBehaviour
             if (fish[i].Count <= 0 && fish[i].StoreCount <= 0)//数量统计小于1
             {
                 FishImg.color = new Color(0, 0, 0);
-                FishNumber.text = "???";
+                FishNameText.text = "???";
                 Textshow.text = "未解锁";
 
                 //Fill Area 和 Handle Slide Area 需要隐藏
@@ -197,7 +197,7 @@ public class FishItem : MonoBehaviour
 
                     Debug.Log(i + "datehourdouble@" + datehourdouble);
                     SliderChild.value = (float)datehourdouble;
-                    int gethour = DateDiffMinute(StoreMaxTime, NowDete);
+                    int minutesLeft = DateDiffMinute(StoreMaxTime, NowDete);
                     Textshow.text = "剩余" + DateDiffHour(StoreMaxTime, NowDete);
                     Debug.Log(i + "没有成熟，剩余小时@" + DateDiffMinute(StoreMaxTime, NowDete) + "MAX成熟时间为@" + StoreMaxTime + "放养时间为" + StoreTime + "现在时间" + NowDete);
 
@@ -239,8 +239,8 @@ public class FishItem : MonoBehaviour
                         fish[i].MaxDiamond = 2;
                     }
 
-                    //出售显示：水池里的养值按比例算一个现在的剩余，MaxPrice除以最大分钟数，再乘以已养的分钟数
-                    fish[i].NowGetGold = fish[i].MaxPrice * (fish[i].MaxMinute - gethour) / fish[i].MaxMinute;
+                    //出售显示：水池里的养值按比例算一个现在的剩余，MaxPrice乘以已养的分钟数，再除以最大分钟数
+                    fish[i].NowGetGold = fish[i].MaxPrice * (fish[i].MaxMinute - minutesLeft) / fish[i].MaxMinute;
 
                     GoldShow.text = (fish[i].NowGetGold * fish[i].StoreCount).ToString();
                 }
@@ -520,8 +520,8 @@ public class FishItem : MonoBehaviour
 
     public void SellButtonClick()
     {
-        int shuichiChilds = nowSelectFishNum;
-        if (shuichiChilds == 0)
+        int selectedFish = nowSelectFishNum;
+        if (selectedFish == 0)
         {
             blvar.open_xxk_piao2("资料载入出错，请检查网络，并重新打开水池");
             return;
@@ -532,8 +532,8 @@ public class FishItem : MonoBehaviour
             return;
         }
 
-        fish[shuichiChilds].StoreCount = 0;
-        fish[shuichiChilds].StoreStartDate = System.Convert.ToDateTime("0001-01-01 00:00:00");
+        fish[selectedFish].StoreCount = 0;
+        fish[selectedFish].StoreStartDate = System.Convert.ToDateTime("0001-01-01 00:00:00");
 
         if (GameObject.Find("chuichimessagebox"))
         {
@@ -746,7 +746,7 @@ public class FishItem : MonoBehaviour
         }
         Debug.Log("进入ReadFishItemListInfo子程序");
 
-        //格式："1.angel|10|60[换行]2.ailong|30|120[换行]3.ashi|45|240[换行]"
+        //格式："1|鲫鱼|60|120[换行]2|白条|60|120[换行]"（编号|名字|价格|成熟分钟）
         string[] itemStrArray = listinfo.ToString().Split('\n');
         Debug.Log("itemStrArray@" + itemStrArray);
         foreach (string itemStr in itemStrArray)

@@ -2105,20 +2105,20 @@ public class FishingGame : MonoBehaviour
 		GameObject instantiatedPrefab = (GameObject)Instantiate(piao_box_fab, new Vector3(0, 0, 0), transform.rotation);
 		instantiatedPrefab.transform.parent = GameObject.Find("gold_pos").transform;//使金币特效作为某个物体的子化体
 
-		Text total_score = GameObject.Find("Text_piao_box 1").GetComponent<Text>();
-		Text total_score2 = GameObject.Find("Text_piao_box 2").GetComponent<Text>();
-		total_score.transform.parent = instantiatedPrefab.transform;//使金币特效作为某个物体的子化体
-		total_score2.transform.parent = instantiatedPrefab.transform;//使金币特效作为某个物体的子化体
-		total_score.text = a;
-		total_score2.text = b.ToString();
+		Text Text_piao_box1 = GameObject.Find("Text_piao_box 1").GetComponent<Text>();
+		Text Text_piao_box2 = GameObject.Find("Text_piao_box 2").GetComponent<Text>();
+		Text_piao_box1.transform.parent = instantiatedPrefab.transform;//使金币特效作为某个物体的子化体
+		Text_piao_box2.transform.parent = instantiatedPrefab.transform;//使金币特效作为某个物体的子化体
+		Text_piao_box1.text = a;
+		Text_piao_box2.text = b.ToString();
 	}
 	public void open_xxk_piao3(int b)
 	{
 		GameObject instantiatedPrefab = (GameObject)Instantiate(piao_box_fab, new Vector3(0, 0, 0), transform.rotation);
 		instantiatedPrefab.transform.parent = GameObject.Find("gold_pos").transform;//使金币特效作为某个物体的子化体
-		Text total_score2 = GameObject.Find("Text_piao_box 2").GetComponent<Text>();
-		total_score2.transform.parent = instantiatedPrefab.transform;//使金币特效作为某个物体的子化体
-		total_score2.text = b.ToString();
+		Text Text_piao_box2 = GameObject.Find("Text_piao_box 2").GetComponent<Text>();
+		Text_piao_box2.transform.parent = instantiatedPrefab.transform;//使金币特效作为某个物体的子化体
+		Text_piao_box2.text = b.ToString();
 	}
 	public void open_xxk_piao2(string a)
 	{

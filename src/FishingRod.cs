@@ -207,8 +207,8 @@ public class FishingRod : MonoBehaviour {
     {
         print("GanTrue()");
 
-        FsmBool wb_active = behavior.Fsm.GetFsmBool("click_gan_is");
-        wb_active.Value = false;
+        FsmBool clickGanIs = behavior.Fsm.GetFsmBool("click_gan_is");
+        clickGanIs.Value = false;
 
         if (GamesManager.Instance.isDengShow)
         {
@@ -220,8 +220,8 @@ public class FishingRod : MonoBehaviour {
     {
         print("GanFalse()");
         behavior = GetComponent<PlayMakerFSM>();
-        FsmBool wb_active = behavior.Fsm.GetFsmBool("click_gan_is");
-        wb_active.Value = true;
+        FsmBool clickGanIs = behavior.Fsm.GetFsmBool("click_gan_is");
+        clickGanIs.Value = true;
 
         if (GamesManager.Instance.isDengShow)
         {

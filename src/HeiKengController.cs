@@ -45,8 +45,8 @@ public class HeiKengController : MonoBehaviour
             string[] GuanQiaArray = GuanQiaString.Split('_');
 
             //进黑坑扣费
-            Text XFind = go.transform.Find("yuan_bg/KengFeiText").GetComponent<Text>();
-            XFind.text = GuanQiaArray[3];
+            Text KengFeiText = go.transform.Find("yuan_bg/KengFeiText").GetComponent<Text>();
+            KengFeiText.text = GuanQiaArray[3];
 
             //解锁需求：VIP几 或者 人物等级
             int NeedUnlockLevelint = int.Parse(GuanQiaArray[4]);
@@ -90,7 +90,7 @@ public class HeiKengController : MonoBehaviour
             }
             else
             {
-                XFind.text = string.Empty;
+                KengFeiText.text = string.Empty;
                 GameObject gm = go.transform.Find("yuan_bg/glodimg").gameObject;
                 gm.SetActive(false);
             }

@@ -12,10 +12,10 @@ public class PayButtonClick1 : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		bmobpayvar = GameObject.Find ("BmobPayConsole").GetComponent<BmobPayConsole> ();
-		UnityEngine.UI.Button settingsButton = GetComponent<UnityEngine.UI.Button>();
+		UnityEngine.UI.Button payButton = GetComponent<UnityEngine.UI.Button>();
 		// GetComponent returns null when this object has no Button, and AddListener would then
 		// throw.
-		settingsButton.onClick.AddListener(Onclick);
+		payButton.onClick.AddListener(Onclick);
 	}
 	void Onclick(){
 	}

@@ -1,4 +1,4 @@
-using Umeng;//UDMENG SDK 引用
+using Umeng;//UMENG SDK 引用
 using System;
 using System.IO;
 using UnityEngine;
@@ -91,8 +91,8 @@ public class bmob_con : MonoBehaviour
 		{
 			if (GameObject.Find("index"))
 			{
-				GameObject canvas = GameObject.Find("index");
-				GameObject RedPion = canvas.transform.Find("user button/RedPion").gameObject;
+				GameObject indexPanel = GameObject.Find("index");
+				GameObject RedPion = indexPanel.transform.Find("user button/RedPion").gameObject;
 				RedPion.SetActive(true);
 			}
 		}
@@ -100,8 +100,8 @@ public class bmob_con : MonoBehaviour
 		{
 			if (GameObject.Find("user button"))
 			{
-				GameObject canvas = GameObject.Find("index");
-				GameObject RedPion = canvas.transform.Find("user button/RedPion").gameObject;
+				GameObject indexPanel = GameObject.Find("index");
+				GameObject RedPion = indexPanel.transform.Find("user button/RedPion").gameObject;
 				RedPion.SetActive(false);
 
 			}
@@ -288,8 +288,8 @@ public class bmob_con : MonoBehaviour
 					RetryCount = 0;
 					if (GameObject.Find("HeiKengTop"))
 					{
-						GameObject panel_loading = GameObject.Find("HeiKengTop");
-						Destroy(panel_loading);
+						GameObject heiKengTop = GameObject.Find("HeiKengTop");
+						Destroy(heiKengTop);
 					}
 					return;
 				}
@@ -312,8 +312,8 @@ public class bmob_con : MonoBehaviour
 					RetryCount = 0;
 					if (GameObject.Find("HeiKengTop"))
 					{
-						GameObject panel_loading = GameObject.Find("HeiKengTop");
-						Destroy(panel_loading);
+						GameObject heiKengTop = GameObject.Find("HeiKengTop");
+						Destroy(heiKengTop);
 					}
 					return;
 				}
@@ -865,13 +865,13 @@ public class bmob_con : MonoBehaviour
 	{
 		Debug.Log("进入logOut()");
 		BmobUser.LogOut();//退出登录
-		bool isisFZB = false;
+		bool isFZB = false;
 		if (PlayerPrefs.HasKey("fzb_savedatetime") && PlayerPrefs.GetString("fishitemFZB") == "true")//判断是否为内测用户
 		{
-			isisFZB = true;
+			isFZB = true;
 			PlayerPrefs.DeleteAll();
 			PlayerPrefs.SetInt("LoginPaySwitch", 1);
-			if (isisFZB)
+			if (isFZB)
 			{
 				//初始一个时间
 				DateTime ymd = Convert.ToDateTime("2020-01-01 00:00:00");

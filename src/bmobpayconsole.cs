@@ -103,9 +103,9 @@ public class BmobPayConsole : MonoBehaviour {
 				_instance.payForProduct (pInfo, list [0]);
 			} else {
 				blvar.open_ok_dhk ("多种支付方式");
-				GameObject pos = GameObject.Find ("pay_pos").transform.Find ("Canvas_pay/DhkPaySelect").gameObject;
-				if (pos) {
-					pos.SetActive (true);
+				GameObject paySelect = GameObject.Find ("pay_pos").transform.Find ("Canvas_pay/DhkPaySelect").gameObject;
+				if (paySelect) {
+					paySelect.SetActive (true);
 					GameObject.Find ("TextDYJE").GetComponent<Text> ().text = "订单金额：￥" + var_money_double;
 					GameObject.Find ("TextSPMC").GetComponent<Text> ().text = "商品名称：" + var_huobi_string;
 				}

@@ -544,10 +544,10 @@ public class yushibuff : MonoBehaviour {
 	void Update () {
 	}
 	public void open_shopyesnodhk(string content){
-		GameObject YuerInfoBoxObj=GameObject.Find("Canvas_shop(Clone)");
-		GameObject YuerBoxObj=YuerInfoBoxObj.transform.Find("shopyesnodhk").gameObject;
-		YuerBoxObj.SetActive(true);
-		Text goodsTitleText=YuerBoxObj.transform.Find("goodsTitle").GetComponent<Text>();
+		GameObject shopCanvas=GameObject.Find("Canvas_shop(Clone)");
+		GameObject yesNoBox=shopCanvas.transform.Find("shopyesnodhk").gameObject;
+		yesNoBox.SetActive(true);
+		Text goodsTitleText=yesNoBox.transform.Find("goodsTitle").GetComponent<Text>();
 		goodsTitleText.text=content;
 		
 	}
@@ -1968,11 +1968,11 @@ public class yushibuff : MonoBehaviour {
 	}
 	public void YuerIconButtonClick(int ID){
 		Debug.Log("从yuerlist传递过来的ID,实为limit="+ID);
-		DaoJuInfo YuerDaoJu=ItemTable[ID];
-		Debug.Log("YuerDaoJu.info"+YuerDaoJu.info);
+		DaoJuInfo item=ItemTable[ID];
+		Debug.Log("YuerDaoJu.info"+item.info);
 		GameObject Canvas = GameObject.Find("Canvas");
 		Canvas.transform.Find("dhk_shopIconInfo").gameObject.SetActive(true);
-		Canvas.transform.Find("dhk_shopIconInfo/dhk_shopIconInfoText").GetComponent<Text>().text=YuerDaoJu.info+YuerDaoJu.effect;
+		Canvas.transform.Find("dhk_shopIconInfo/dhk_shopIconInfoText").GetComponent<Text>().text=item.info+item.effect;
 	}
 	public void YuerClean(){
 		YuerDaoJu=new DaoJuInfo();
