@@ -2090,13 +2090,12 @@ public class FishingGame : MonoBehaviour
 	}
 	public void open_ok_dhk_pay(int goods)
 	{
-		string good1;
-		good1 = null;
-		if (goods == 1) { good1 = "体力"; }
-		if (goods == 2) { good1 = "金币"; }
-		if (goods == 3) { good1 = "钻石"; }
+		string goodsName = null;
+		if (goods == 1) { goodsName = "体力"; }
+		if (goods == 2) { goodsName = "金币"; }
+		if (goods == 3) { goodsName = "钻石"; }
 		if (goods == 1) { open_xxk_piao2("体力不足，一小时之后再来吧"); }
-		else { open_xxk_piao2(good1 + "数量不足"); }
+		else { open_xxk_piao2(goodsName + "数量不足"); }
 		dhk_ok_shop_this_goods = HutongGames.PlayMaker.FsmVariables.GlobalVariables.GetFsmInt("dhk_ok_shop_this_goods");
 		dhk_ok_shop_this_goods.Value = goods;
 	}
@@ -2219,19 +2218,19 @@ public class FishingGame : MonoBehaviour
 			if (DateDiff_hours(now, oldDate) != "0")
 			{
 				//判定小时后，给予体力值
-				int tempint = int.Parse(DateDiff_hours(now, oldDate));
-				if (tempint<0)
+				int huifuTili = int.Parse(DateDiff_hours(now, oldDate));
+				if (huifuTili<0)
 				{
-					tempint -= tempint;
+					huifuTili -= huifuTili;
 				}
-				tempint = tempint * var_tiliadd_int;
+				huifuTili = huifuTili * var_tiliadd_int;
 				if (var_tili_int < var_tilimax_int)
 				{
-					if ((var_tilimax_int - var_tili_int) >= tempint)
+					if ((var_tilimax_int - var_tili_int) >= huifuTili)
 					{
-						var_tili_int += tempint;
-						todayHuifuTili += tempint;//恢复体力
-						if (tempint > 0) { open_ok_dhk("赠送体力+" + tempint); oldDateFzb = System.DateTime.Now;}
+						var_tili_int += huifuTili;
+						todayHuifuTili += huifuTili;//恢复体力
+						if (huifuTili > 0) { open_ok_dhk("赠送体力+" + huifuTili); oldDateFzb = System.DateTime.Now;}
 					}//体力小于上线
 					else
 					{
