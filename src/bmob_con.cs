@@ -650,9 +650,8 @@ public class bmob_con : MonoBehaviour
 		});
 	}
 
-	public bool UpdateHeiKengTAbleIsGetBonus(string GCObjid, System.Action done)
+	public void UpdateHeiKengTAbleIsGetBonus(string GCObjid, System.Action done)
 	{
-		bool isupdate = true;
 		BmobGameObject game = new BmobGameObject();
 		game.IsGetBonus = 1;
 		Bmob.Update("HeiKengTable", GCObjid, game, (resp, exception) =>
@@ -660,23 +659,12 @@ public class bmob_con : MonoBehaviour
 			if (exception != null)
 			{
 				print("UpdateHeiKengTAbleIsGetBonus失败, 失败原因为： " + exception.Message);
-				isupdate = false;
 			}
 			else
 			{
-				isupdate = true;
 				done();
 			}
 		});
-		if (isupdate == true)
-		{
-			return true;
-		}
-		else
-		{
-			return false;
-		}
-
 	}
 
 	public bool UpdateFZBLog()
